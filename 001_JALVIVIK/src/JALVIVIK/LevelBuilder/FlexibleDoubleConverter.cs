@@ -1,0 +1,36 @@
+/*
+ * Lets a WPF binding show an elevation kept in meters as text formatted through the document given
+ * to the constructor, and turns typed text back into meters.
+ */
+using System;
+using System.Globalization;
+using System.Windows.Data;
+using Autodesk.Revit.DB;
+using LevelSync;
+
+namespace JALVIVIK.LevelBuilder
+{
+    public sealed class FlexibleDoubleConverter : IValueConverter
+    {
+        private readonly Document document;
+
+        public FlexibleDoubleConverter(Document doc) { document = doc; }
+
+        public object Convert(object value, Type t, object p, CultureInfo c)
+        {
+            // A null or non-double source value shows as zero.
+            double elevation = value is double number ? number : 0.0;
+            return LevelBuilderModel.FormatElevation(
+                UnitUtils.ConvertToInternalUnits(elevation, UnitTypeId.Meters), document, 3);
+        }
+
+        public object ConvertBack(object value, Type t, object p, CultureInfo c)
+        {
+            // Text that cannot be parsed returns Binding.DoNothing, so the bound meters value
+            // stays as it was.
+            return LevelBuilderModel.TryParseElevationToInternal(value?.ToString(), document, out double internalValue)
+                ? UnitUtils.ConvertFromInternalUnits(internalValue, UnitTypeId.Meters)
+                : System.Windows.Data.Binding.DoNothing;
+        }
+    }
+}

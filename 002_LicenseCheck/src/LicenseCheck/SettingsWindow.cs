@@ -1,0 +1,74 @@
+/*
+ * Builds a settings window in code with two choice lists: one starts from
+ * LanguageSettings.LanguageChoice and the other from ChannelChoice. It also adds Close and Save
+ * buttons. All labels come from Translator.TranslateCaseInsensitive at construction, so they use
+ * the language that is current when the window opens. Save writes both choices through
+ * LanguageSettings.SaveChoices, confirms with a message box and closes with DialogResult true.
+ * Close saves nothing.
+ */
+namespace LicenseCheck;
+
+using System.Windows;
+using System.Windows.Controls;
+
+internal sealed class SettingsWindow:Window
+{
+internal SettingsWindow()
+    {
+        Title=Localization.StringPool.GetString71()+Translator.TranslateCaseInsensitive(Localization.StringPool.GetString118());
+        Width=500;
+        MinWidth=460;
+        // Height follows the content but is capped at 90% of the work area, and the ScrollViewer
+        // set as Content scrolls anything taller.
+        SizeToContent=SizeToContent.Height;
+        MaxHeight=SystemParameters.WorkArea.Height*0.9;
+        ResizeMode=ResizeMode.CanResizeWithGrip;
+        WindowStartupLocation=WindowStartupLocation.CenterScreen;
+
+        var panel=new StackPanel{Margin=new Thickness(24)};
+        panel.Children.Add(new TextBlock{Text=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString118()).ToUpperInvariant(),FontSize=19,FontWeight=FontWeights.SemiBold,Margin=new Thickness(0,0,0,20)});
+        panel.Children.Add(new TextBlock{Text=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString122()),FontWeight=FontWeights.SemiBold});
+
+        var systemCombo=new ComboBox{Margin=new Thickness(0,5,0,15),Height=30,SelectedValuePath=Localization.StringPool.GetString448()};
+        systemCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString129()),Tag=Level2.None});
+        systemCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString133()),Tag=Level2.Low});
+        systemCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString136()),Tag=Level2.Medium});
+        systemCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString139()),Tag=Level2.Full});
+        // SelectedValue is matched against each item through the GetString448 path. A stored value
+        // that matches no item leaves nothing selected, and Save then stores Level2.None.
+        systemCombo.SelectedValue=LanguageSettings.LanguageChoice();
+        panel.Children.Add(systemCombo);
+
+        panel.Children.Add(new TextBlock{Text=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString126()),FontWeight=FontWeights.SemiBold});
+        var unitCombo=new ComboBox{Margin=new Thickness(0,5,0,20),Height=30,SelectedValuePath=Localization.StringPool.GetString448()};
+        unitCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString142()),Tag=Mode.Off});
+        unitCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString146()),Tag=Mode.On});
+        unitCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString150()),Tag=Mode.Auto});
+        // Uses the same matching as the list above. An unmatched setting leaves the list empty and
+        // Save stores Mode.Off.
+        unitCombo.SelectedValue=LanguageSettings.ChannelChoice();
+        panel.Children.Add(unitCombo);
+
+        var _buttons=new StackPanel{Orientation=Orientation.Horizontal,HorizontalAlignment=HorizontalAlignment.Right};
+        var _close=new Button{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString156()),MinWidth=90,Margin=new Thickness(0,0,8,0),Padding=new Thickness(10,6,10,6)};
+        _close.Click+=this.OnCloseClicked;
+        var _save=new Button{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString153()),MinWidth=100,Padding=new Thickness(10,6,10,6)};
+        _save.Click+=(_,__)=>
+        {
+            LanguageSettings.SaveChoices((Level2)(systemCombo.SelectedValue??Level2.None),(Mode)(unitCombo.SelectedValue??Mode.Off));
+            MessageBox.Show(Translator.TranslateCaseInsensitive(Localization.StringPool.GetString159()),Localization.StringPool.GetString68());
+            // DialogResult can be set only on a window opened with ShowDialog, as
+            // ProductSettingsCommand does. Setting it makes ShowDialog return true.
+            DialogResult=true;
+            Close();
+        };
+        _buttons.Children.Add(_close);
+        _buttons.Children.Add(_save);
+        panel.Children.Add(_buttons);
+
+        Content=new ScrollViewer{Content=panel,VerticalScrollBarVisibility=ScrollBarVisibility.Auto};
+    }
+
+    private void OnCloseClicked(object a,RoutedEventArgs? b)
+        => Close();
+}
