@@ -25,37 +25,34 @@ internal static class LanguageSettings
     internal static Mode ChannelChoice { get; private set; } = Mode.Off;
 
     /// <summary>
-    /// Low, Full and High map to fixed codes. Any other choice, including None, uses the UI
+    /// Low, Full and Medium map to fixed codes. Any other choice, including None, uses the UI
     /// culture's two-letter code if it is one of the two supported codes, and GetString37
     /// otherwise; this matches the rule in ActivationDialog.
     /// </summary>
-    internal static string CurrentLanguageCode
+    internal static string CurrentLanguageCode()
     {
-        get
+        if (LanguageChoice == Level2.Low)
         {
-            if (LanguageChoice == Level2.Low)
-            {
-                return StringPool.GetString54();
-            }
-
-            if (LanguageChoice == Level2.Full)
-            {
-                return StringPool.GetString70();
-            }
-
-            if (LanguageChoice == Level2.High)
-            {
-                return StringPool.GetString37();
-            }
-
-            string language = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
-            if (language != StringPool.GetString54() && language != StringPool.GetString70())
-            {
-                return StringPool.GetString37();
-            }
-
-            return language;
+            return StringPool.GetString54();
         }
+
+        if (LanguageChoice == Level2.Full)
+        {
+            return StringPool.GetString70();
+        }
+
+        if (LanguageChoice == Level2.Medium)
+        {
+            return StringPool.GetString37();
+        }
+
+        string language = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+        if (language != StringPool.GetString54() && language != StringPool.GetString70())
+        {
+            return StringPool.GetString37();
+        }
+
+        return language;
     }
 
     internal static void SaveChoices(Level2 language, Mode channel)

@@ -10,6 +10,7 @@ namespace LicenseCheck;
 
 using System.Windows;
 using System.Windows.Controls;
+using Localization = global::Localization;
 
 internal sealed class SettingsWindow:Window
 {
@@ -36,7 +37,7 @@ internal SettingsWindow()
         systemCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString139()),Tag=Level2.Full});
         // SelectedValue is matched against each item through the GetString448 path. A stored value
         // that matches no item leaves nothing selected, and Save then stores Level2.None.
-        systemCombo.SelectedValue=LanguageSettings.LanguageChoice();
+        systemCombo.SelectedValue=LanguageSettings.LanguageChoice;
         panel.Children.Add(systemCombo);
 
         panel.Children.Add(new TextBlock{Text=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString126()),FontWeight=FontWeights.SemiBold});
@@ -46,7 +47,7 @@ internal SettingsWindow()
         unitCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString150()),Tag=Mode.Auto});
         // Uses the same matching as the list above. An unmatched setting leaves the list empty and
         // Save stores Mode.Off.
-        unitCombo.SelectedValue=LanguageSettings.ChannelChoice();
+        unitCombo.SelectedValue=LanguageSettings.ChannelChoice;
         panel.Children.Add(unitCombo);
 
         var _buttons=new StackPanel{Orientation=Orientation.Horizontal,HorizontalAlignment=HorizontalAlignment.Right};

@@ -45,14 +45,14 @@ namespace JALVIVIK.LinkedLevelImporter
         public Result Execute(ExternalCommandData c, ref string m, ElementSet e)
         {
             var doc = c.Application.ActiveUIDocument?.Document; if (doc == null) return Result.Cancelled;
-            var p = ImportService.PreviewReset(doc);
+            (int deleteCount, int unpinCount) p = ImportService.PreviewReset(doc);
             if (p.deleteCount == 0 && p.unpinCount == 0) { TaskDialog.Show(StringPool.GetString68(), StringPool.GetString461()); return Result.Cancelled; }
             var d = new TaskDialog(StringPool.GetString462()) { MainInstruction = StringPool.GetString463(),
                 MainContent = StringPool.GetString464() + p.deleteCount + StringPool.GetString465() + p.unpinCount + StringPool.GetString466(),
                 CommonButtons = TaskDialogCommonButtons.Yes | TaskDialogCommonButtons.No };
             // Any result other than Yes, including closing the dialog, cancels without resetting.
             if (d.Show() != TaskDialogResult.Yes) return Result.Cancelled;
-            var r = ImportService.Reset(doc);
+            (int deleted, int unpinned, int tags) r = ImportService.Reset(doc);
             // These counts come from Reset itself, not the preview, and add a tags figure the
             // preview lacks.
             TaskDialog.Show(StringPool.GetString68(), StringPool.GetString467() + r.deleted + StringPool.GetString468() + r.unpinned + StringPool.GetString469() + r.tags);

@@ -1,0 +1,188 @@
+// Stand-in for Autodesk's Revit API (RevitAPI.dll): transactions, the element collector, exceptions
+// and the application. Not the real API. A transaction or group that is rolled back, or disposed
+// without being committed, restores the model as it was when it started.
+namespace Autodesk.Revit.DB
+{
+    public enum TransactionStatus { Uninitialized, Started, RolledBack, Committed, Pending, Error, Proceed }
+
+    public abstract class UndoScope : IDisposable
+    {
+        private string? _snapshot;
+        protected UndoScope(Document document, string name) { Document = document; Name = name; }
+        public Document Document { get; }
+        public string Name { get; }
+        public TransactionStatus Status { get; private set; } = TransactionStatus.Uninitialized;
+        public bool HasStarted() => Status == TransactionStatus.Started;
+        public bool HasEnded() => Status is TransactionStatus.Committed or TransactionStatus.RolledBack;
+
+        protected void Begin()
+        {
+            if (Status == TransactionStatus.Started) throw new Autodesk.Revit.Exceptions.InvalidOperationException("Already started.");
+            _snapshot = Document.Snapshot();
+            Status = TransactionStatus.Started;
+        }
+
+        protected TransactionStatus End(bool commit)
+        {
+            if (Status != TransactionStatus.Started) throw new Autodesk.Revit.Exceptions.InvalidOperationException("Not started.");
+            if (!commit) Document.Restore(_snapshot!);
+            _snapshot = null;
+            return Status = commit ? TransactionStatus.Committed : TransactionStatus.RolledBack;
+        }
+
+        public virtual void Dispose()
+        {
+            if (Status == TransactionStatus.Started) End(false);
+        }
+    }
+
+    public class Transaction : UndoScope
+    {
+        public Transaction(Document document) : this(document, "") { }
+        public Transaction(Document document, string name) : base(document, name) { }
+
+        public TransactionStatus Start()
+        {
+            if (Document.OpenTransactions > 0)
+                throw new Autodesk.Revit.Exceptions.InvalidOperationException("A transaction is already open.");
+            Begin();
+            Document.OpenTransactions++;
+            return Status;
+        }
+
+        public TransactionStatus Start(string name) => Start();
+        public TransactionStatus Commit() { Document.OpenTransactions--; return End(true); }
+        public TransactionStatus RollBack() { Document.OpenTransactions--; return End(false); }
+
+        public override void Dispose()
+        {
+            if (Status == TransactionStatus.Started) RollBack();
+        }
+    }
+
+    public class SubTransaction : UndoScope
+    {
+        public SubTransaction(Document document) : base(document, "") { }
+        public TransactionStatus Start() { Begin(); return Status; }
+        public TransactionStatus Commit() => End(true);
+        public TransactionStatus RollBack() => End(false);
+    }
+
+    public class TransactionGroup : UndoScope
+    {
+        public TransactionGroup(Document document) : this(document, "") { }
+        public TransactionGroup(Document document, string name) : base(document, name) { }
+
+        public TransactionStatus Start() { Begin(); return Status; }
+        public TransactionStatus Start(string name) => Start();
+        public TransactionStatus Commit() => End(true);
+        public TransactionStatus Assimilate() => Commit();
+        public TransactionStatus RollBack() => End(false);
+
+        public override void Dispose()
+        {
+            if (Status == TransactionStatus.Started) RollBack();
+        }
+    }
+
+    /// <summary>Filters the model's elements; it is enumerated lazily and can be narrowed again.</summary>
+    public class FilteredElementCollector : IEnumerable<Element>
+    {
+        private IEnumerable<Element> _elements;
+
+        public FilteredElementCollector(Document document) => _elements = document.AllElements.ToList();
+
+        /// <summary>A view's elements: those owned by the view, and model elements it shows.</summary>
+        public FilteredElementCollector(Document document, ElementId viewId)
+        {
+            var view = document.GetElement(viewId) as View ?? throw new Autodesk.Revit.Exceptions.ArgumentException("The id is not a view.");
+            _elements = document.AllElements.Where(view.Shows).ToList();
+        }
+
+        public FilteredElementCollector(Document document, ICollection<ElementId> ids)
+            => _elements = ids.Select(document.GetElement).Where(e => e != null).Cast<Element>().ToList();
+
+        private FilteredElementCollector Narrow(Func<Element, bool> keep) { _elements = _elements.Where(keep); return this; }
+
+        public FilteredElementCollector OfClass(Type type) => Narrow(type.IsInstanceOfType);
+        public FilteredElementCollector OfCategory(BuiltInCategory category) => Narrow(e => e.Category?.BuiltInCategory == category);
+        public FilteredElementCollector OfCategoryId(ElementId categoryId) => Narrow(e => e.Category?.Id == categoryId);
+        public FilteredElementCollector WhereElementIsNotElementType() => Narrow(e => e is not ElementType);
+        public FilteredElementCollector WhereElementIsElementType() => Narrow(e => e is ElementType);
+        public FilteredElementCollector WhereElementIsViewIndependent() => Narrow(e => e.OwnerViewId == ElementId.InvalidElementId);
+        public IList<Element> ToElements() => _elements.ToList();
+        public ICollection<ElementId> ToElementIds() => _elements.Select(e => e.Id).ToList();
+        public Element? FirstElement() => _elements.FirstOrDefault();
+        public ElementId? FirstElementId() => _elements.FirstOrDefault()?.Id ?? ElementId.InvalidElementId;
+        public int GetElementCount() => _elements.Count();
+        public IEnumerator<Element> GetEnumerator() => _elements.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public class ElementSet : IEnumerable<Element>
+    {
+        private readonly List<Element> _items = new();
+        public int Size => _items.Count;
+        public bool IsEmpty => _items.Count == 0;
+        public bool Insert(Element element) { if (_items.Contains(element)) return false; _items.Add(element); return true; }
+        public void Clear() => _items.Clear();
+        public IEnumerator<Element> GetEnumerator() => _items.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+}
+
+namespace Autodesk.Revit.Exceptions
+{
+    public class ApplicationException : System.Exception { public ApplicationException(string message) : base(message) { } }
+    public class ArgumentException : System.ArgumentException { public ArgumentException(string message) : base(message) { } }
+    public class ArgumentNullException : ArgumentException { public ArgumentNullException(string message) : base(message) { } }
+    public class InvalidOperationException : System.InvalidOperationException { public InvalidOperationException(string message) : base(message) { } }
+    public class ModificationOutsideTransactionException : InvalidOperationException { public ModificationOutsideTransactionException(string message) : base(message) { } }
+    public class OperationCanceledException : ApplicationException { public OperationCanceledException(string message) : base(message) { } }
+    public class FileNotFoundException : ApplicationException { public FileNotFoundException(string message) : base(message) { } }
+}
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public enum StructuralType { NonStructural, Beam, Brace, Column, Footing, UnknownFraming }
+}
+
+namespace Autodesk.Revit.Attributes
+{
+    public enum TransactionMode { Manual, ReadOnly }
+    public enum RegenerationOption { Manual }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class TransactionAttribute : Attribute
+    {
+        public TransactionAttribute(TransactionMode mode) => Mode = mode;
+        public TransactionMode Mode { get; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class RegenerationAttribute : Attribute
+    {
+        public RegenerationAttribute(RegenerationOption option) { }
+    }
+}
+
+namespace Autodesk.Revit.ApplicationServices
+{
+    using Autodesk.Revit.DB;
+
+    /// <summary>The host application: opens model files written by Document.SaveAs.</summary>
+    public class Application
+    {
+        public string VersionNumber { get; set; } = "2025";
+        public string VersionName => "Autodesk Revit " + VersionNumber;
+        public string Language => "English_USA";
+
+        public Document OpenDocumentFile(string path)
+        {
+            if (!File.Exists(path)) throw new Autodesk.Revit.Exceptions.FileNotFoundException("The model file does not exist: " + path);
+            return ModelFile.Open(this, path);
+        }
+
+        public Document NewProjectDocument(string templateFileName) => new(this);
+    }
+}
