@@ -21,7 +21,7 @@ public enum BuiltInCategory : long
 
 public enum CategoryType { Invalid, Model, Annotation, Internal, AnalyticalModel }
 
-public sealed class Category
+public sealed partial class Category
 {
     internal Category(BuiltInCategory category)
     {
@@ -97,7 +97,7 @@ public enum BuiltInParameter : long
 
 public enum StorageType { None, Integer, Double, String, ElementId }
 
-public sealed class ParameterRecord
+public sealed partial class ParameterRecord
 {
     public string Name { get; set; } = "";
     public StorageType StorageType { get; set; }
@@ -111,7 +111,7 @@ public sealed class ParameterRecord
     public bool HasValue { get; set; }
 }
 
-public class Definition
+public partial class Definition
 {
     internal Definition(ParameterRecord record) => Record = record;
     internal ParameterRecord Record { get; }
@@ -119,13 +119,13 @@ public class Definition
     public ForgeTypeId GetDataType() => new(Record.Spec ?? "");
 }
 
-public sealed class InternalDefinition : Definition
+public sealed partial class InternalDefinition : Definition
 {
     internal InternalDefinition(ParameterRecord record) : base(record) { }
     public BuiltInParameter BuiltInParameter => (BuiltInParameter)Record.BuiltIn;
 }
 
-public sealed class Parameter
+public sealed partial class Parameter
 {
     private readonly ParameterRecord _record;
     internal Parameter(Element element, ParameterRecord record) { Element = element; _record = record; }
@@ -188,7 +188,7 @@ public sealed class Parameter
     }
 }
 
-public sealed class ParameterSet : IEnumerable<Parameter>
+public sealed partial class ParameterSet : IEnumerable<Parameter>
 {
     private readonly List<Parameter> _items;
     internal ParameterSet(IEnumerable<Parameter> items) => _items = items.ToList();
@@ -198,7 +198,7 @@ public sealed class ParameterSet : IEnumerable<Parameter>
     System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 }
 
-public class Level : Element
+public partial class Level : Element
 {
     internal Level() => SetCategory(BuiltInCategory.OST_Levels);
 
@@ -229,14 +229,14 @@ public enum ViewType { Undefined, FloorPlan, CeilingPlan, Elevation, ThreeD, Sch
 public enum ViewDiscipline { Architectural = 1, Structural = 2, Mechanical = 4, Electrical = 8, Plumbing = 16, Coordination = 4095 }
 public enum ViewDuplicateOption { Duplicate, AsDependent, WithDetailing }
 
-public class ViewFamilyType : ElementType
+public partial class ViewFamilyType : ElementType
 {
     internal ViewFamilyType() { }
     public ViewFamily ViewFamily { get => Get<ViewFamily>(nameof(ViewFamily)); internal set => Set(nameof(ViewFamily), value); }
     public ElementId DefaultTemplateId { get => Get<ElementId>(nameof(DefaultTemplateId)) ?? ElementId.InvalidElementId; set => Set(nameof(DefaultTemplateId), value); }
 }
 
-public class View : Element
+public partial class View : Element
 {
     internal View() => SetCategory(BuiltInCategory.OST_Views);
 
@@ -290,7 +290,7 @@ public class View : Element
     }
 }
 
-public class ViewPlan : View
+public partial class ViewPlan : View
 {
     internal ViewPlan() { }
 
@@ -325,9 +325,9 @@ public class ViewPlan : View
     }
 }
 
-public class ProjectLocation : Element { }
+public partial class ProjectLocation : Element { }
 
-public class RevitLinkInstance : Element
+public partial class RevitLinkInstance : Element
 {
     private Document? _linkDocument;
     internal RevitLinkInstance() => SetCategory(BuiltInCategory.OST_RvtLinks);
@@ -360,7 +360,7 @@ public class RevitLinkInstance : Element
     public Transform GetTransform() => GetTotalTransform();
 }
 
-public sealed class XYZ
+public sealed partial class XYZ
 {
     public static readonly XYZ Zero = new(0, 0, 0);
     public static readonly XYZ BasisX = new(1, 0, 0);
@@ -394,7 +394,7 @@ public sealed class XYZ
     public override string ToString() => $"({X}, {Y}, {Z})";
 }
 
-public sealed class Transform
+public sealed partial class Transform
 {
     private Transform(XYZ origin, XYZ x, XYZ y, XYZ z) { Origin = origin; BasisX = x; BasisY = y; BasisZ = z; }
     public static Transform Identity => new(XYZ.Zero, XYZ.BasisX, XYZ.BasisY, XYZ.BasisZ);
@@ -429,7 +429,7 @@ public sealed class Transform
     }
 }
 
-public sealed class ForgeTypeId : IEquatable<ForgeTypeId>
+public sealed partial class ForgeTypeId : IEquatable<ForgeTypeId>
 {
     public ForgeTypeId(string typeId) => TypeId = typeId;
     public string TypeId { get; }
@@ -442,7 +442,7 @@ public sealed class ForgeTypeId : IEquatable<ForgeTypeId>
     public static bool operator !=(ForgeTypeId? a, ForgeTypeId? b) => !(a == b);
 }
 
-public static class SpecTypeId
+public static partial class SpecTypeId
 {
     public static ForgeTypeId Length { get; } = new("autodesk.spec.aec:length-2.0.0");
     public static ForgeTypeId Area { get; } = new("autodesk.spec.aec:area-2.0.0");
@@ -451,7 +451,7 @@ public static class SpecTypeId
     public static ForgeTypeId Number { get; } = new("autodesk.spec:number-2.0.0");
 }
 
-public static class UnitTypeId
+public static partial class UnitTypeId
 {
     public static ForgeTypeId Meters { get; } = new("autodesk.unit.unit:meters-1.0.1");
     public static ForgeTypeId Centimeters { get; } = new("autodesk.unit.unit:centimeters-1.0.1");
@@ -469,7 +469,7 @@ public static class UnitTypeId
     public static ForgeTypeId General { get; } = new("autodesk.unit.unit:general-1.0.1");
 }
 
-public static class UnitUtils
+public static partial class UnitUtils
 {
     // Factor from the internal unit (feet, square feet, cubic feet, radians) to each unit.
     private static readonly Dictionary<ForgeTypeId, (double Factor, string Symbol)> Units = new()
@@ -500,7 +500,7 @@ public static class UnitUtils
     public static bool IsUnit(ForgeTypeId typeId) => Units.ContainsKey(typeId);
 }
 
-public sealed class FormatOptions
+public sealed partial class FormatOptions
 {
     private readonly ForgeTypeId _unit;
     public FormatOptions(ForgeTypeId unitTypeId) => _unit = unitTypeId;
@@ -509,7 +509,7 @@ public sealed class FormatOptions
 }
 
 /// <summary>The model's units: lengths in the unit the model file sets; areas and volumes follow it.</summary>
-public sealed class Units
+public sealed partial class Units
 {
     private readonly ForgeTypeId _length;
     internal Units(ForgeTypeId length) => _length = length;

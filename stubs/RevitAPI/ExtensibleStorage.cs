@@ -6,7 +6,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage;
 
 public enum AccessLevel { Public, Application, Vendor }
 
-public sealed class Field
+public sealed partial class Field
 {
     internal Field(Schema schema, string name, Type valueType, Type? keyType, bool isMap)
     {
@@ -20,7 +20,7 @@ public sealed class Field
     internal Type StoredType => IsMap ? typeof(IDictionary<,>).MakeGenericType(KeyType!, ValueType) : ValueType;
 }
 
-public sealed class FieldBuilder
+public sealed partial class FieldBuilder
 {
     internal FieldBuilder() { }
     public FieldBuilder SetDocumentation(string documentation) => this;
@@ -30,7 +30,7 @@ public sealed class FieldBuilder
 internal sealed record SchemaData(Guid Guid, string Name, List<FieldData> Fields);
 internal sealed record FieldData(string Name, string ValueType, string? KeyType);
 
-public sealed class Schema
+public sealed partial class Schema
 {
     private static readonly Dictionary<Guid, Schema> Registry = new();
     private readonly List<Field> _fields = new();
@@ -89,7 +89,7 @@ public sealed class Schema
     private static Type ResolveType(string name) => Type.GetType(name) ?? typeof(Element).Assembly.GetType(name)!;
 }
 
-public sealed class SchemaBuilder
+public sealed partial class SchemaBuilder
 {
     private readonly Guid _guid;
     private Schema? _named;
@@ -124,7 +124,7 @@ public sealed class SchemaBuilder
     }
 }
 
-public sealed class Entity
+public sealed partial class Entity
 {
     internal readonly Dictionary<string, object?> Values;
 

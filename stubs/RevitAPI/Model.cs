@@ -12,7 +12,7 @@ using Autodesk.Revit.DB.ExtensibleStorage;
 namespace Autodesk.Revit.DB;
 
 [JsonConverter(typeof(ElementIdConverter))]
-public sealed class ElementId : IEquatable<ElementId>, IComparable<ElementId>
+public sealed partial class ElementId : IEquatable<ElementId>, IComparable<ElementId>
 {
     public static readonly ElementId InvalidElementId = new(-1L);
     public ElementId(long id) => Value = id;
@@ -94,15 +94,15 @@ public partial class Element
     public IList<Guid> GetEntitySchemaGuids() => Entities.Keys.Select(Guid.Parse).ToList();
 }
 
-public class ElementType : Element
+public partial class ElementType : Element
 {
 }
 
-public class ProjectInfo : Element
+public partial class ProjectInfo : Element
 {
 }
 
-public class Document
+public partial class Document
 {
     private readonly SortedDictionary<long, Element> _elements = new();
     private long _nextId = 1;
@@ -220,7 +220,7 @@ public class Document
 }
 
 /// <summary>What a pick returns: the element, and for a face or point pick the point picked.</summary>
-public class Reference
+public partial class Reference
 {
     internal Reference(Element element, XYZ? point) { Element = element; GlobalPoint = point; }
     internal Element Element { get; }
@@ -228,7 +228,7 @@ public class Reference
     public XYZ? GlobalPoint { get; }
 }
 
-public class SaveAsOptions
+public partial class SaveAsOptions
 {
     public bool OverwriteExistingFile { get; set; }
 }

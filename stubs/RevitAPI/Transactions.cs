@@ -5,7 +5,7 @@ namespace Autodesk.Revit.DB
 {
     public enum TransactionStatus { Uninitialized, Started, RolledBack, Committed, Pending, Error, Proceed }
 
-    public abstract class UndoScope : IDisposable
+    public abstract partial class UndoScope : IDisposable
     {
         private string? _snapshot;
         protected UndoScope(Document document, string name) { Document = document; Name = name; }
@@ -36,7 +36,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class Transaction : UndoScope
+    public partial class Transaction : UndoScope
     {
         public Transaction(Document document) : this(document, "") { }
         public Transaction(Document document, string name) : base(document, name) { }
@@ -60,7 +60,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class SubTransaction : UndoScope
+    public partial class SubTransaction : UndoScope
     {
         public SubTransaction(Document document) : base(document, "") { }
         public TransactionStatus Start() { Begin(); return Status; }
@@ -68,7 +68,7 @@ namespace Autodesk.Revit.DB
         public TransactionStatus RollBack() => End(false);
     }
 
-    public class TransactionGroup : UndoScope
+    public partial class TransactionGroup : UndoScope
     {
         public TransactionGroup(Document document) : this(document, "") { }
         public TransactionGroup(Document document, string name) : base(document, name) { }
@@ -86,7 +86,7 @@ namespace Autodesk.Revit.DB
     }
 
     /// <summary>Filters the model's elements; it is enumerated lazily and can be narrowed again.</summary>
-    public class FilteredElementCollector : IEnumerable<Element>
+    public partial class FilteredElementCollector : IEnumerable<Element>
     {
         private IEnumerable<Element> _elements;
 
@@ -119,7 +119,7 @@ namespace Autodesk.Revit.DB
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class ElementSet : IEnumerable<Element>
+    public partial class ElementSet : IEnumerable<Element>
     {
         private readonly List<Element> _items = new();
         public int Size => _items.Count;
@@ -153,14 +153,14 @@ namespace Autodesk.Revit.Attributes
     public enum RegenerationOption { Manual }
 
     [AttributeUsage(AttributeTargets.Class)]
-    public sealed class TransactionAttribute : Attribute
+    public sealed partial class TransactionAttribute : Attribute
     {
         public TransactionAttribute(TransactionMode mode) => Mode = mode;
         public TransactionMode Mode { get; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
-    public sealed class RegenerationAttribute : Attribute
+    public sealed partial class RegenerationAttribute : Attribute
     {
         public RegenerationAttribute(RegenerationOption option) { }
     }
@@ -171,7 +171,7 @@ namespace Autodesk.Revit.ApplicationServices
     using Autodesk.Revit.DB;
 
     /// <summary>The host application: opens model files written by Document.SaveAs.</summary>
-    public class Application
+    public partial class Application
     {
         public string VersionNumber { get; set; } = "2025";
         public string VersionName => "Autodesk Revit " + VersionNumber;

@@ -18,20 +18,20 @@ namespace Autodesk.Revit.UI
         Result OnShutdown(UIControlledApplication application);
     }
 
-    public class ExternalCommandData
+    public partial class ExternalCommandData
     {
         public ExternalCommandData(UIApplication application) => Application = application;
         public UIApplication Application { get; }
     }
 
-    public class UIApplication
+    public partial class UIApplication
     {
         public UIApplication(Autodesk.Revit.ApplicationServices.Application application) => Application = application;
         public Autodesk.Revit.ApplicationServices.Application Application { get; }
         public UIDocument? ActiveUIDocument { get; set; }
     }
 
-    public class UIDocument
+    public partial class UIDocument
     {
         public UIDocument(Document document) { Document = document; Selection = new Selection.Selection(document); }
         public Document Document { get; }
@@ -46,7 +46,7 @@ namespace Autodesk.Revit.UI
 
     /// <summary>Prints the dialog; with buttons, reads the answer as a line such as Yes or No.
     /// End of input, or an answer that is not one of its buttons, means Cancel.</summary>
-    public class TaskDialog
+    public partial class TaskDialog
     {
         public TaskDialog(string title) => Title = title;
         public string Title { get; }
@@ -76,7 +76,7 @@ namespace Autodesk.Revit.UI
     }
 
     /// <summary>Ribbon: keeps the tabs, panels and buttons that an application creates at start-up.</summary>
-    public class UIControlledApplication
+    public partial class UIControlledApplication
     {
         public UIControlledApplication(Autodesk.Revit.ApplicationServices.Application application) => ControlledApplication = application;
         public Autodesk.Revit.ApplicationServices.Application ControlledApplication { get; }
@@ -102,7 +102,7 @@ namespace Autodesk.Revit.UI
         public List<RibbonPanel> GetRibbonPanels(string tabName) => Panels.Where(p => p.Tab == tabName).ToList();
     }
 
-    public class RibbonPanel
+    public partial class RibbonPanel
     {
         internal RibbonPanel(string tab, string name) { Tab = tab; Name = name; }
         public string Tab { get; }
@@ -120,7 +120,7 @@ namespace Autodesk.Revit.UI
         public void AddSeparator() { }
     }
 
-    public abstract class RibbonItemData
+    public abstract partial class RibbonItemData
     {
         protected RibbonItemData(string name, string text) { Name = name; Text = text; }
         public string Name { get; }
@@ -129,7 +129,7 @@ namespace Autodesk.Revit.UI
         public string? LongDescription { get; set; }
     }
 
-    public class PushButtonData : RibbonItemData
+    public partial class PushButtonData : RibbonItemData
     {
         public PushButtonData(string name, string text, string assemblyName, string className) : base(name, text)
         {
@@ -145,7 +145,7 @@ namespace Autodesk.Revit.UI
         public string? AvailabilityClassName { get; set; }
     }
 
-    public class RibbonItem
+    public partial class RibbonItem
     {
         public string Name { get; protected init; } = "";
         public string ItemText { get; set; } = "";
@@ -153,7 +153,7 @@ namespace Autodesk.Revit.UI
         public bool Enabled { get; set; } = true;
     }
 
-    public class PushButton : RibbonItem
+    public partial class PushButton : RibbonItem
     {
         internal PushButton(PushButtonData data) { Data = data; Name = data.Name; ItemText = data.Text; ToolTip = data.ToolTip; }
         public PushButtonData Data { get; }
@@ -173,7 +173,7 @@ namespace Autodesk.Revit.UI.Selection
 
     /// <summary>Reads what the user picks from standard input: one element id a line, and for a face
     /// also the point on it, as "id x y z". End of input cancels the pick.</summary>
-    public class Selection
+    public partial class Selection
     {
         private readonly Document _document;
         private List<ElementId> _selected = new();
