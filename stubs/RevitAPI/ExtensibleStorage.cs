@@ -145,7 +145,7 @@ public sealed partial class Entity
         var field = CheckField(fieldName, typeof(T));
         if (!Values.TryGetValue(fieldName, out var value) || value is null)
             return field.IsMap ? (T)(object)Activator.CreateInstance(typeof(Dictionary<,>).MakeGenericType(field.KeyType!, field.ValueType))! : Default<T>();
-        if (value is JsonElement json) value = Values[fieldName] = json.Deserialize(field.StoredType, ModelFileOptions);
+        if (value is JsonElement json) value = Values[fieldName] = json.Deserialize(field.StoredType, ModelFile.Options);
         return (T)value!;
     }
 
@@ -170,6 +170,4 @@ public sealed partial class Entity
     }
 
     private static T Default<T>() => typeof(T) == typeof(string) ? (T)(object)"" : typeof(T) == typeof(ElementId) ? (T)(object)ElementId.InvalidElementId : default!;
-
-    private static readonly JsonSerializerOptions ModelFileOptions = new();
 }

@@ -237,7 +237,7 @@ public partial class SaveAsOptions
 /// each element written as its kind, its id and its saved values.</summary>
 internal static class ModelFile
 {
-    internal static readonly JsonSerializerOptions Options = new() { WriteIndented = true, IncludeFields = false };
+    internal static readonly JsonSerializerOptions Options = new() { WriteIndented = true, Converters = { new JsonStringEnumConverter() } };
 
     internal static string Write(Document doc)
     {

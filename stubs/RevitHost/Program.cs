@@ -27,14 +27,15 @@ public static class Program
     public static Result Run(string manifestPath, string className, string? modelPath)
     {
         var manifest = XDocument.Load(manifestPath);
+        // A command that the manifest does not list is one that the add-in's ribbon starts from its assembly.
         var addIn = manifest.Root!.Elements("AddIn").FirstOrDefault(a => (string?)a.Element("FullClassName") == className)
-            ?? throw new ArgumentException("The manifest does not register " + className);
+            ?? manifest.Root!.Elements("AddIn").First();
         var folder = Path.GetDirectoryName(Path.GetFullPath(manifestPath))!;
         var assembly = Load(Path.Combine(folder, (string)addIn.Element("Assembly")!));
         var type = assembly.GetType(className, throwOnError: true)!;
         var application = new Autodesk.Revit.ApplicationServices.Application();
 
-        if ((string?)addIn.Attribute("Type") == "Application")
+        if (typeof(IExternalApplication).IsAssignableFrom(type))
         {
             var ui = new UIControlledApplication(application);
             var started = ((IExternalApplication)Activator.CreateInstance(type)!).OnStartup(ui);

@@ -3,6 +3,9 @@
 using System.Runtime.CompilerServices;
 using Autodesk.Revit.DB;
 
+// Console input and output, and the settings statics, are shared by the whole process.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace JALVIVIK.Tests;
 
 internal static class TestSetup
