@@ -22,7 +22,7 @@ namespace JALVIVIK.LevelBuilder
         public Result Execute(ExternalCommandData data, ref string message, ElementSet elements)
         {
             // A failed license check stops before the document is read.
-            if (!LicenseManager.Ensure(StringTable.GetString56(), StringTable.GetString533()))
+            if (!LicenseCheck.LicenseValidator.CheckLicense(StringTable.GetString56(), StringTable.GetString533()))
                 return Result.Cancelled;
             Document document = data.Application.ActiveUIDocument?.Document;
             if (document == null)
@@ -49,7 +49,7 @@ namespace JALVIVIK.LevelBuilder
             // Only rows marked Include are saved and built, and their count is what the
             // confirmation shows.
             var selected = window.Rows.Where(r => r.Include).ToList();
-            string question = Localization.Pick(
+            string question = LicenseCheck.Translator.SelectVariant(
                 $"{StringTable.GetString534()}{selected.Count}{StringTable.GetString535()}",
                 $"{StringTable.GetString536()}{selected.Count}{StringTable.GetString537()}",
                 $"{StringTable.GetString538()}{selected.Count}{StringTable.GetString539()}");
@@ -75,7 +75,7 @@ namespace JALVIVIK.LevelBuilder
                     // the group's name.
                     group.Assimilate();
                     TaskDialog.Show(StringTable.GetString68(),
-                        Localization.Pick(
+                        LicenseCheck.Translator.SelectVariant(
                             $"{StringTable.GetString542()}{result.Levels}{StringTable.GetString543()}{result.Views}{StringTable.GetString544()}{result.Skipped}{StringTable.GetString532()}{result.Conflicts}",
                             $"{StringTable.GetString545()}{result.Levels}{StringTable.GetString546()}{result.Views}{StringTable.GetString547()}{result.Skipped}{StringTable.GetString548()}{result.Conflicts}",
                             $"{StringTable.GetString549()}{result.Levels}{StringTable.GetString550()}{result.Views}{StringTable.GetString551()}{result.Skipped}{StringTable.GetString552()}{result.Conflicts}"));
@@ -87,8 +87,8 @@ namespace JALVIVIK.LevelBuilder
                 // The full exception text goes to message for Revit's failure report, while the
                 // dialog shows only the short message.
                 message = exception.ToString();
-                TaskDialog.Show(StringTable.GetString71() + Localization.Translate(StringTable.GetString230()),
-                    Localization.Pick(StringTable.GetString553(), StringTable.GetString554(), StringTable.GetString555()) + exception.Message);
+                TaskDialog.Show(StringTable.GetString71() + LicenseCheck.Translator.TranslateCaseInsensitive(StringTable.GetString230()),
+                    LicenseCheck.Translator.SelectVariant(StringTable.GetString553(), StringTable.GetString554(), StringTable.GetString555()) + exception.Message);
                 return Result.Failed;
             }
         }

@@ -25,6 +25,7 @@ using System.Windows.Threading;
 using App.Text;
 using Autodesk.Revit.DB;
 using LevelSync;
+using LicenseCheck;
 using Binding = System.Windows.Data.Binding;
 using Color = System.Windows.Media.Color;
 using Control = System.Windows.Controls.Control;
@@ -176,7 +177,7 @@ public sealed class BuilderWindow : Window
     // Fills every row's story-height text once before the window is shown.
     UpdateHeights();
     // WindowSetup.Apply runs only once the window is loaded, not during construction.
-    Loaded += (_, _) => WindowSetup.Apply(this);
+    Loaded += (_, _) => TextTranslator.TranslateWindow(this);
   }
 
   private void AddBulkDeleteButton(FrameworkElement element)
@@ -241,7 +242,7 @@ public sealed class BuilderWindow : Window
     });
     _grid.Columns.Add(new DataGridTextColumn
     {
-      Header = Col(UnitFormat.GetLengthLabel(_document), StringTable.GetString469()),
+      Header = Col(UnitFormatter.GetUnitSymbol(_document), StringTable.GetString469()),
       Binding = new Binding(StringTable.GetString462()) { UpdateSourceTrigger = UpdateSourceTrigger.LostFocus, Converter = new FlexibleDoubleConverter(_document) },
       Width = 115,
       CellStyle = EditableCellStyle()
@@ -249,7 +250,7 @@ public sealed class BuilderWindow : Window
     // The header text depends on whether the document's display units are metric.
     _grid.Columns.Add(new DataGridTextColumn
     {
-      Header = Col(UnitFormat.GetUnitSystem(_document) == DisplayUnits.Metric ? StringTable.GetString470() : StringTable.GetString262(), StringTable.GetString471()),
+      Header = Col(UnitFormatter.GetLengthUnit(_document) == Mode.On ? StringTable.GetString470() : StringTable.GetString262(), StringTable.GetString471()),
       Binding = new Binding(StringTable.GetString472()) { UpdateSourceTrigger = UpdateSourceTrigger.LostFocus },
       Width = 110,
       CellStyle = EditableCellStyle()
@@ -849,7 +850,7 @@ public sealed class BuilderWindow : Window
       _previewCanvas.Children.Add(new Line { X1 = left - 3, Y1 = y, X2 = right + 3, Y2 = y, Stroke = new SolidColorBrush(Color.FromArgb(155, 17, 48, 82)), StrokeThickness = 1, StrokeDashArray = new DoubleCollection { 5, 3 } });
       var label = new TextBlock
       {
-        Text = row.Name + StringTable.GetString507() + UnitFormat.Format(Autodesk.Revit.DB.UnitUtils.ConvertToInternalUnits(row.ElevationMeters, UnitTypeId.Meters), _document, 3),
+        Text = row.Name + StringTable.GetString507() + UnitFormatter.FormatLength(Autodesk.Revit.DB.UnitUtils.ConvertToInternalUnits(row.ElevationMeters, UnitTypeId.Meters), _document, 3),
         FontSize = 10,
         Background = new SolidColorBrush(Color.FromArgb(210, 247, 250, 252)),
         MaxWidth = width - 36,
@@ -905,7 +906,7 @@ public sealed class BuilderWindow : Window
       for (int i = 0; i < ordered.Count; i++)
       {
         double? story = i == ordered.Count - 1 ? null : ordered[i].ElevationMeters - ordered[i + 1].ElevationMeters;
-        ordered[i].StoryHeightText = i == ordered.Count - 1 ? StringTable.GetString508() : UnitFormat.Format(Autodesk.Revit.DB.UnitUtils.ConvertToInternalUnits(story!.Value, UnitTypeId.Meters), _document, 3);
+        ordered[i].StoryHeightText = i == ordered.Count - 1 ? StringTable.GetString508() : UnitFormatter.FormatLength(Autodesk.Revit.DB.UnitUtils.ConvertToInternalUnits(story!.Value, UnitTypeId.Meters), _document, 3);
       }
     }
     finally
@@ -918,7 +919,7 @@ public sealed class BuilderWindow : Window
   {
     // UnitFormat parses in the document's display units to internal units (feet), and the result
     // is converted to meters.
-    if (UnitFormat.TryParseLength(text, _document, out double feet))
+    if (UnitFormatter.TryParseLength(text, _document, out double feet))
     {
       meters = UnitUtils.ConvertFromInternalUnits(feet, UnitTypeId.Meters);
       return true;

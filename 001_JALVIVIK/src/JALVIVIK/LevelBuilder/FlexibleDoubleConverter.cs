@@ -20,7 +20,7 @@ namespace JALVIVIK.LevelBuilder
         {
             // A null or non-double source value shows as zero.
             double elevation = value is double number ? number : 0.0;
-            return LevelBuilderModel.FormatElevation(
+            return LicenseCheck.UnitFormatter.FormatLength(
                 UnitUtils.ConvertToInternalUnits(elevation, UnitTypeId.Meters), document, 3);
         }
 
@@ -28,7 +28,7 @@ namespace JALVIVIK.LevelBuilder
         {
             // Text that cannot be parsed returns Binding.DoNothing, so the bound meters value
             // stays as it was.
-            return LevelBuilderModel.TryParseElevationToInternal(value?.ToString(), document, out double internalValue)
+            return LicenseCheck.UnitFormatter.TryParseLength(value?.ToString(), document, out double internalValue)
                 ? UnitUtils.ConvertFromInternalUnits(internalValue, UnitTypeId.Meters)
                 : System.Windows.Data.Binding.DoNothing;
         }
