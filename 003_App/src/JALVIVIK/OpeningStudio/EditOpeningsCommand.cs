@@ -31,7 +31,7 @@ namespace JALVIVIK.OpeningStudio
         {
             // If access is refused, the command returns before reading the document or the
             // selection.
-            if (!AddinGate.CheckAccess(StringDecoder.Text55(), StringDecoder.Text126()))
+            if (!LicenseCheck.LicenseValidator.CheckLicense(StringDecoder.Text55(), StringDecoder.Text126()))
             {
                 return Result.Cancelled;
             }

@@ -17,7 +17,7 @@ public sealed class OpeningCommand : Autodesk.Revit.UI.IExternalCommand
 {
 	public Autodesk.Revit.UI.Result Execute(Autodesk.Revit.UI.ExternalCommandData data, ref string message, Autodesk.Revit.DB.ElementSet elements)
 	{
-		if (!global::App.AddinGate.dt(StringDecoder.Text55(), StringDecoder.Text126()))
+		if (!global::LicenseCheck.LicenseValidator.CheckLicense(StringDecoder.Text55(), StringDecoder.Text126()))
 		{
 			return Autodesk.Revit.UI.Result.Cancelled;
 		}
