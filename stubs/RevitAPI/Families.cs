@@ -18,10 +18,8 @@ namespace Autodesk.Revit.DB
 
     public partial class IntersectionResult
     {
-        internal IntersectionResult(XYZ point, double parameter, double distance) { XYZPoint = point; Parameter = parameter; Distance = distance; }
+        internal IntersectionResult(XYZ point) => XYZPoint = point;
         public XYZ XYZPoint { get; }
-        public double Parameter { get; }
-        public double Distance { get; }
     }
 
     public abstract partial class Curve : GeometryObject
@@ -50,7 +48,7 @@ namespace Autodesk.Revit.DB
         {
             var t = Math.Clamp((point - _start).DotProduct(Direction), 0, Length);
             var nearest = _start + Direction * t;
-            return new IntersectionResult(nearest, t, point.DistanceTo(nearest));
+            return new IntersectionResult(nearest);
         }
     }
 
@@ -67,9 +65,9 @@ namespace Autodesk.Revit.DB
         }
 
         internal override List<XYZ> Points => new() { _end0, _end1, _through };
-        public XYZ Center { get; }
-        public double Radius { get; }
-        public XYZ Normal { get; }
+        internal XYZ Center { get; }
+        internal double Radius { get; }
+        internal XYZ Normal { get; }
         private double Sweep => Angle(_end1);
         public override double Length => Radius * Sweep;
 
@@ -96,7 +94,7 @@ namespace Autodesk.Revit.DB
             XYZ nearest;
             if (!inPlane.IsZeroLength() && Angle(Center + inPlane) <= Sweep) nearest = Center + inPlane.Normalize() * Radius;
             else nearest = point.DistanceTo(_end0) <= point.DistanceTo(_end1) ? _end0 : _end1;
-            return new IntersectionResult(nearest, Angle(nearest) * Radius, point.DistanceTo(nearest));
+            return new IntersectionResult(nearest);
         }
     }
 
@@ -245,7 +243,6 @@ namespace Autodesk.Revit.DB
         public bool IsSolid => Get<bool>(nameof(IsSolid));
         public double EndOffset => Get<double>(nameof(EndOffset));
         internal List<List<List<XYZ>>> Profile => Get<List<List<List<XYZ>>>>(nameof(Profile))!;
-        internal ElementId SketchPlaneId => Get<ElementId>(nameof(SketchPlaneId))!;
     }
 
     /// <summary>A loaded family in a project, or the family that a family document defines.</summary>
@@ -400,7 +397,6 @@ namespace Autodesk.Revit.Creation
             var extrusion = _document.Add(new Extrusion());
             extrusion.Data[nameof(Extrusion.IsSolid)] = isSolid;
             extrusion.Data[nameof(Extrusion.EndOffset)] = end;
-            extrusion.Data[nameof(Extrusion.SketchPlaneId)] = sketchPlane.Id;
             extrusion.Data[nameof(Extrusion.Profile)] = loops.Select(l => l.Select(c => c.Points).ToList()).ToList();
             extrusion.AddParameter("Material", StorageType.ElementId, ElementId.InvalidElementId, BuiltInParameter.MATERIAL_ID_PARAM);
             return extrusion;

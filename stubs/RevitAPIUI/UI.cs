@@ -192,7 +192,7 @@ namespace Autodesk.Revit.UI.Selection
             {
                 Console.WriteLine("Pick " + objectType + (statusPrompt.Length > 0 ? ": " + statusPrompt : ""));
                 var reference = Read(objectType, Console.In.ReadLine());
-                if (reference != null && Allowed(reference, filter)) return reference;
+                if (reference != null && Allowed(reference, filter, objectType)) return reference;
             }
         }
 
@@ -210,12 +210,13 @@ namespace Autodesk.Revit.UI.Selection
                 if (line == null) throw new Autodesk.Revit.Exceptions.OperationCanceledException("The user cancelled the pick.");
                 if (line.Trim().Length == 0) return picked;
                 var reference = Read(objectType, line);
-                if (reference != null && Allowed(reference, filter)) picked.Add(reference);
+                if (reference != null && Allowed(reference, filter, objectType)) picked.Add(reference);
             }
         }
 
-        private static bool Allowed(Reference reference, ISelectionFilter? filter)
-            => filter == null || (filter.AllowElement(reference.Element) && filter.AllowReference(reference, reference.GlobalPoint));
+        // A whole-element pick asks only AllowElement; AllowReference decides sub-element picks (faces, points).
+        private static bool Allowed(Reference reference, ISelectionFilter? filter, ObjectType objectType)
+            => filter == null || (filter.AllowElement(reference.Element) && (objectType == ObjectType.Element || filter.AllowReference(reference, reference.GlobalPoint)));
 
         private Reference? Read(ObjectType objectType, string? line)
         {
