@@ -93,6 +93,7 @@ public enum BuiltInParameter : long
     ALL_MODEL_INSTANCE_COMMENTS = -1010106,
     ROOM_AREA = -1006902,
     ROOM_VOLUME = -1006903,
+    ALL_MODEL_MARK = -1001203,
 }
 
 public enum StorageType { None, Integer, Double, String, ElementId }

@@ -137,7 +137,7 @@ public static partial class DataService
         return result;
     }
 
-    private static string Scope(bool type) => LanguageSettings.Current() == StringTable.Text73() ? type ? StringTable.CachedString480() : StringTable.CachedString479() : LanguageSettings.Current() == StringTable.Text40() ? type ? StringTable.CachedString482() : StringTable.CachedString481() : type ? StringTable.CachedString484() : StringTable.CachedString483();
+    private static string Scope(bool type) => LicenseCheck.LanguageSettings.CurrentLanguageCode() == StringTable.Text73() ? type ? StringTable.CachedString480() : StringTable.CachedString479() : LicenseCheck.LanguageSettings.CurrentLanguageCode() == StringTable.Text40() ? type ? StringTable.CachedString482() : StringTable.CachedString481() : type ? StringTable.CachedString484() : StringTable.CachedString483();
 
     /// <summary>
     /// The first parameter seen for a key wins, so a name found later under the same key is
@@ -209,7 +209,7 @@ public static partial class DataService
     {
         // Every unit mode except Tertiary converts to metric; Tertiary keeps Revit's internal
         // feet-based values.
-        bool metric = AppSettings.EffectiveUnit(e.Document) != Mode.Tertiary;
+        bool metric = (Mode)LicenseCheck.UnitFormatter.GetLengthUnit(e.Document) != Mode.Tertiary;
         Parameter? p = e.get_Parameter(BuiltInParameter.HOST_VOLUME_COMPUTED);
         // Checks run in order volume, area, length parameter, location curve, and the first
         // positive value wins; for example, 35.3147 internal cubic feet becomes about 1.0 cubic
@@ -223,6 +223,6 @@ public static partial class DataService
             return metric ? (UnitUtils.ConvertFromInternalUnits(curve.Curve.Length, UnitTypeId.Meters), StringTable.CachedString489()) : (curve.Curve.Length, StringTable.CachedString490());
         // Elements with no measurable size count as 1 each, with a count unit picked by the
         // current language.
-        return (1, LanguageSettings.Current() == StringTable.Text73() ? StringTable.CachedString493() : LanguageSettings.Current() == StringTable.Text40() ? StringTable.CachedString492() : StringTable.CachedString491());
+        return (1, LicenseCheck.LanguageSettings.CurrentLanguageCode() == StringTable.Text73() ? StringTable.CachedString493() : LicenseCheck.LanguageSettings.CurrentLanguageCode() == StringTable.Text40() ? StringTable.CachedString492() : StringTable.CachedString491());
     }
 }

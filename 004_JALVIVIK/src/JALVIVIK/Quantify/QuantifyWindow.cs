@@ -230,7 +230,7 @@ public sealed class QuantifyWindow : Window
     /// </summary>
     private static string From(string zh, string en, string ru)
     {
-        string language = global::Options.LanguageSettings.GetLanguage();
+        string language = LicenseCheck.LanguageSettings.CurrentLanguageCode();
         // Returns zh when the setting equals Text57, ru when it equals Text73, and en for any
         // other value.
         return language == StringTable.Text57() ? zh : language == StringTable.Text73() ? ru : en;
