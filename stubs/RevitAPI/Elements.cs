@@ -93,6 +93,7 @@ public enum BuiltInParameter : long
     ALL_MODEL_INSTANCE_COMMENTS = -1010106,
     ROOM_AREA = -1006902,
     ROOM_VOLUME = -1006903,
+    ALL_MODEL_MARK = -1001203,
 }
 
 public enum StorageType { None, Integer, Double, String, ElementId }
@@ -137,7 +138,7 @@ public sealed partial class Parameter
     public bool HasValue => _record.HasValue;
     public bool IsShared => _record.Guid != null;
     public Guid GUID => _record.Guid ?? throw new Autodesk.Revit.Exceptions.InvalidOperationException("The parameter is not shared.");
-    public ElementId Id => new(_record.BuiltIn != -1 ? _record.BuiltIn : 1_000_000 + Math.Abs(_record.Name.GetHashCode() % 1_000_000));
+    public ElementId Id => ((InternalDefinition)Definition).Id;
 
     public string? AsString() => _record.StorageType == StorageType.String ? _record.Text : null;
     public double AsDouble() => _record.StorageType == StorageType.Double ? _record.Number : 0;
