@@ -105,6 +105,8 @@ public partial class ProjectInfo : Element
 public partial class Document
 {
     private readonly SortedDictionary<long, Element> _elements = new();
+    // Deleted elements, so that a rollback brings back the same objects.
+    private readonly Dictionary<long, Element> _deleted = new();
     private long _nextId = 1;
     internal int OpenTransactions;
     internal readonly Dictionary<Guid, Schema> Schemas = new();
@@ -174,7 +176,8 @@ public partial class Document
         while (queue.Count > 0)
         {
             var id = queue.Dequeue();
-            if (!_elements.Remove(id.Value)) continue;
+            if (!_elements.Remove(id.Value, out var element)) continue;
+            _deleted[id.Value] = element;
             removed.Add(id);
             foreach (var dependent in _elements.Values.Where(e => e.DependsOn(id)).Select(e => e.Id).ToList())
                 queue.Enqueue(dependent);
@@ -192,7 +195,8 @@ public partial class Document
     internal string Snapshot() => ModelFile.Write(this);
     internal void Restore(string snapshot)
     {
-        var keep = new Dictionary<long, Element>(_elements);
+        var keep = new Dictionary<long, Element>(_deleted);
+        foreach (var (id, element) in _elements) keep[id] = element;
         _elements.Clear();
         ModelFile.Read(this, snapshot, keep);
     }
