@@ -35,7 +35,6 @@ public sealed partial class Category
     public BuiltInCategory BuiltInCategory { get; }
     public CategoryType CategoryType => BuiltInCategory is BuiltInCategory.OST_Levels or BuiltInCategory.OST_Views or BuiltInCategory.OST_ProjectInformation or BuiltInCategory.OST_Materials
         ? CategoryType.Internal : CategoryType.Model;
-    public static Category GetCategory(Document document, BuiltInCategory category) => new(category);
     public override bool Equals(object? obj) => obj is Category c && c.Id == Id;
     public override int GetHashCode() => Id.GetHashCode();
 }
@@ -48,7 +47,6 @@ public partial class Element
     public ElementId LevelId { get => Get<ElementId>(nameof(LevelId)) ?? ElementId.InvalidElementId; internal set => Set(nameof(LevelId), value); }
     public ElementId GetTypeId() => Get<ElementId>("TypeId") ?? ElementId.InvalidElementId;
     internal void SetTypeId(ElementId id) => Set("TypeId", id);
-    public ElementId ChangeTypeId(ElementId typeId) { SetTypeId(typeId); return Id; }
 
     // Parameters: saved as records on the element.
     internal List<ParameterRecord> ParameterRecords => Get<List<ParameterRecord>>("Parameters")
@@ -69,7 +67,6 @@ public partial class Element
     public Parameter? get_Parameter(BuiltInParameter parameter) => ParameterRecords.Where(r => r.BuiltIn == (long)parameter).Select(r => new Parameter(this, r)).FirstOrDefault();
     public Parameter? get_Parameter(Guid guid) => ParameterRecords.Where(r => r.Guid == guid).Select(r => new Parameter(this, r)).FirstOrDefault();
     public ParameterSet Parameters => new(ParameterRecords.Select(r => new Parameter(this, r)));
-    public IList<Parameter> GetOrderedParameters() => Parameters.ToList();
 }
 
 public enum BuiltInParameter : long
@@ -326,8 +323,6 @@ public partial class ViewPlan : View
     }
 }
 
-public partial class ProjectLocation : Element { }
-
 public partial class RevitLinkInstance : Element
 {
     private Document? _linkDocument;
@@ -358,7 +353,6 @@ public partial class RevitLinkInstance : Element
     }
 
     public Transform GetTotalTransform() => Transform.CreateTranslation(Offset);
-    public Transform GetTransform() => GetTotalTransform();
 }
 
 public sealed partial class XYZ
@@ -379,10 +373,6 @@ public sealed partial class XYZ
     public static XYZ operator *(XYZ a, double f) => new(a.X * f, a.Y * f, a.Z * f);
     public static XYZ operator *(double f, XYZ a) => a * f;
     public static XYZ operator /(XYZ a, double f) => new(a.X / f, a.Y / f, a.Z / f);
-    public XYZ Add(XYZ other) => this + other;
-    public XYZ Subtract(XYZ other) => this - other;
-    public XYZ Multiply(double f) => this * f;
-    public XYZ Negate() => -this;
     public double GetLength() => Math.Sqrt(X * X + Y * Y + Z * Z);
     public double DistanceTo(XYZ other) => (this - other).GetLength();
     public double DotProduct(XYZ other) => X * other.X + Y * other.Y + Z * other.Z;
@@ -391,14 +381,12 @@ public sealed partial class XYZ
     public bool IsZeroLength() => GetLength() < 1e-9;
     public bool IsAlmostEqualTo(XYZ other) => DistanceTo(other) < 1e-9;
     public bool IsAlmostEqualTo(XYZ other, double tolerance) => DistanceTo(other) < tolerance;
-    public double AngleTo(XYZ other) => Math.Acos(Math.Clamp(Normalize().DotProduct(other.Normalize()), -1, 1));
     public override string ToString() => $"({X}, {Y}, {Z})";
 }
 
 public sealed partial class Transform
 {
     private Transform(XYZ origin, XYZ x, XYZ y, XYZ z) { Origin = origin; BasisX = x; BasisY = y; BasisZ = z; }
-    public static Transform Identity => new(XYZ.Zero, XYZ.BasisX, XYZ.BasisY, XYZ.BasisZ);
     public static Transform CreateTranslation(XYZ offset) => new(offset, XYZ.BasisX, XYZ.BasisY, XYZ.BasisZ);
 
     public static Transform CreateRotationAtPoint(XYZ axis, double angle, XYZ origin)
@@ -417,24 +405,12 @@ public sealed partial class Transform
     public XYZ BasisZ { get; }
     public XYZ OfPoint(XYZ p) => Origin + OfVector(p);
     public XYZ OfVector(XYZ v) => BasisX * v.X + BasisY * v.Y + BasisZ * v.Z;
-    public Transform Inverse
-    {
-        get
-        {
-            var x = new XYZ(BasisX.X, BasisY.X, BasisZ.X);
-            var y = new XYZ(BasisX.Y, BasisY.Y, BasisZ.Y);
-            var z = new XYZ(BasisX.Z, BasisY.Z, BasisZ.Z);
-            var t = new Transform(XYZ.Zero, x, y, z);
-            return new Transform(-t.OfVector(Origin), x, y, z);
-        }
-    }
 }
 
 public sealed partial class ForgeTypeId : IEquatable<ForgeTypeId>
 {
     public ForgeTypeId(string typeId) => TypeId = typeId;
     public string TypeId { get; }
-    public bool Empty() => string.IsNullOrEmpty(TypeId);
     public bool Equals(ForgeTypeId? other) => other is not null && other.TypeId == TypeId;
     public override bool Equals(object? obj) => Equals(obj as ForgeTypeId);
     public override int GetHashCode() => TypeId.GetHashCode();
@@ -497,8 +473,6 @@ public static partial class UnitUtils
     internal static string Symbol(ForgeTypeId unit) => Units.TryGetValue(unit, out var u) ? u.Symbol : "";
     public static double ConvertFromInternalUnits(double value, ForgeTypeId unitTypeId) => value * Factor(unitTypeId);
     public static double ConvertToInternalUnits(double value, ForgeTypeId unitTypeId) => value / Factor(unitTypeId);
-    public static double Convert(double value, ForgeTypeId from, ForgeTypeId to) => value / Factor(from) * Factor(to);
-    public static bool IsUnit(ForgeTypeId typeId) => Units.ContainsKey(typeId);
 }
 
 public sealed partial class FormatOptions
@@ -506,7 +480,6 @@ public sealed partial class FormatOptions
     private readonly ForgeTypeId _unit;
     public FormatOptions(ForgeTypeId unitTypeId) => _unit = unitTypeId;
     public ForgeTypeId GetUnitTypeId() => _unit;
-    public double Accuracy { get; set; } = 0.001;
 }
 
 /// <summary>The model's units: lengths in the unit the model file sets; areas and volumes follow it.</summary>

@@ -23,8 +23,6 @@ public sealed partial class Field
 public sealed partial class FieldBuilder
 {
     internal FieldBuilder() { }
-    public FieldBuilder SetDocumentation(string documentation) => this;
-    public FieldBuilder SetSpec(ForgeTypeId spec) => this;
 }
 
 internal sealed record SchemaData(Guid Guid, string Name, List<FieldData> Fields);
@@ -38,21 +36,13 @@ public sealed partial class Schema
     internal Schema(Guid guid, string name) { GUID = guid; SchemaName = name; }
     public Guid GUID { get; }
     public string SchemaName { get; }
-    public AccessLevel ReadAccessLevel { get; internal set; }
-    public AccessLevel WriteAccessLevel { get; internal set; }
 
     public static Schema? Lookup(Guid guid)
     {
         lock (Registry) return Registry.TryGetValue(guid, out var s) ? s : null;
     }
 
-    public static IList<Schema> ListSchemas()
-    {
-        lock (Registry) return Registry.Values.ToList();
-    }
-
     public Field? GetField(string name) => _fields.FirstOrDefault(f => f.FieldName == name);
-    public IList<Field> ListFields() => _fields.ToList();
 
     internal Field AddField(string name, Type valueType, Type? keyType, bool isMap)
     {
@@ -108,10 +98,8 @@ public sealed partial class SchemaBuilder
 
     private Schema Target => _named ?? throw new Autodesk.Revit.Exceptions.InvalidOperationException("The schema name is not set.");
 
-    public SchemaBuilder SetReadAccessLevel(AccessLevel level) { Target.ReadAccessLevel = level; return this; }
-    public SchemaBuilder SetWriteAccessLevel(AccessLevel level) { Target.WriteAccessLevel = level; return this; }
-    public SchemaBuilder SetVendorId(string vendorId) => this;
-    public SchemaBuilder SetDocumentation(string documentation) => this;
+    public SchemaBuilder SetReadAccessLevel(AccessLevel level) => this;
+    public SchemaBuilder SetWriteAccessLevel(AccessLevel level) => this;
 
     public FieldBuilder AddSimpleField(string name, Type type) { Target.AddField(name, type, null, false); return new FieldBuilder(); }
     public FieldBuilder AddMapField(string name, Type keyType, Type valueType) { Target.AddField(name, valueType, keyType, true); return new FieldBuilder(); }
@@ -130,15 +118,12 @@ public sealed partial class Entity
 
     public Entity() { Values = new(); }
     public Entity(Schema schema) { Schema = schema; Values = new(); }
-    public Entity(Guid schemaGuid) : this(Schema.Lookup(schemaGuid) ?? throw new Autodesk.Revit.Exceptions.ArgumentException("No schema with this GUID.")) { }
     internal Entity(Schema schema, Dictionary<string, object?> values) { Schema = schema; Values = new(values); }
 
     public Schema Schema { get; } = null!;
-    public Guid SchemaGUID => Schema?.GUID ?? Guid.Empty;
     public bool IsValid() => Schema != null;
 
     public T Get<T>(Field field) => Get<T>(field.FieldName);
-    public T Get<T>(Field field, ForgeTypeId unit) => Get<T>(field.FieldName);
 
     public T Get<T>(string fieldName)
     {
@@ -150,7 +135,6 @@ public sealed partial class Entity
     }
 
     public void Set<T>(Field field, T value) => Set(field.FieldName, value);
-    public void Set<T>(Field field, T value, ForgeTypeId unit) => Set(field.FieldName, value);
 
     public void Set<T>(string fieldName, T value)
     {

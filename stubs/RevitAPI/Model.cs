@@ -12,17 +12,15 @@ using Autodesk.Revit.DB.ExtensibleStorage;
 namespace Autodesk.Revit.DB;
 
 [JsonConverter(typeof(ElementIdConverter))]
-public sealed partial class ElementId : IEquatable<ElementId>, IComparable<ElementId>
+public sealed partial class ElementId : IEquatable<ElementId>
 {
     public static readonly ElementId InvalidElementId = new(-1L);
     public ElementId(long id) => Value = id;
     public ElementId(BuiltInCategory category) => Value = (long)category;
-    public ElementId(BuiltInParameter parameter) => Value = (long)parameter;
     public long Value { get; }
     public bool Equals(ElementId? other) => other is not null && other.Value == Value;
     public override bool Equals(object? obj) => Equals(obj as ElementId);
     public override int GetHashCode() => Value.GetHashCode();
-    public int CompareTo(ElementId? other) => Value.CompareTo(other?.Value ?? long.MinValue);
     public override string ToString() => Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
     public static bool operator ==(ElementId? a, ElementId? b) => a is null ? b is null : a.Equals(b);
     public static bool operator !=(ElementId? a, ElementId? b) => !(a == b);
@@ -43,8 +41,6 @@ public partial class Element
     public ElementId Id { get; internal set; } = ElementId.InvalidElementId;
     public string UniqueId => Get<string>(nameof(UniqueId)) ?? "";
     public virtual string Name { get => Get<string>(nameof(Name)) ?? ""; set { OnNameChanging(value); Set(nameof(Name), value); } }
-    public bool IsValidObject => Document != null && Document.Contains(Id);
-    public bool Pinned { get => Get<bool>(nameof(Pinned)); set => Set(nameof(Pinned), value); }
 
     /// <summary>Reads a saved value, converting what the model file gave back into T once.</summary>
     internal T? Get<T>(string key)
@@ -84,14 +80,6 @@ public partial class Element
         Document?.RememberSchema(entity.Schema);
         Entities[entity.Schema.GUID.ToString()] = new Dictionary<string, object?>(entity.Values);
     }
-
-    public bool DeleteEntity(Schema schema)
-    {
-        Document?.AssertModifiable();
-        return Entities.Remove(schema.GUID.ToString());
-    }
-
-    public IList<Guid> GetEntitySchemaGuids() => Entities.Keys.Select(Guid.Parse).ToList();
 }
 
 public partial class ElementType : Element
@@ -124,7 +112,6 @@ public partial class Document
     public string PathName { get; internal set; } = "";
     public bool IsFamilyDocument { get; }
     public bool IsModifiable => OpenTransactions > 0;
-    public bool IsReadOnly => false;
     /// <summary>The length unit the model file set; metres unless it says otherwise.</summary>
     public string LengthUnit { get; set; } = UnitTypeId.Meters.TypeId;
 
@@ -197,7 +184,6 @@ public partial class Document
     {
         var keep = new Dictionary<long, Element>(_deleted);
         foreach (var (id, element) in _elements) keep[id] = element;
-        _elements.Clear();
         ModelFile.Read(this, snapshot, keep);
     }
 
@@ -219,8 +205,7 @@ public partial class Document
         Title = Path.GetFileNameWithoutExtension(path);
     }
 
-    public bool Save() { SaveAs(PathName); return true; }
-    public bool Close(bool saveModified = true) { if (saveModified && PathName != "") Save(); return true; }
+    public bool Close(bool saveModified) { if (saveModified && PathName != "") SaveAs(PathName); return true; }
 }
 
 /// <summary>What a pick returns: the element, and for a face or point pick the point picked.</summary>

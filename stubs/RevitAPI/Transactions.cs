@@ -12,8 +12,6 @@ namespace Autodesk.Revit.DB
         public Document Document { get; }
         public string Name { get; }
         public TransactionStatus Status { get; private set; } = TransactionStatus.Uninitialized;
-        public bool HasStarted() => Status == TransactionStatus.Started;
-        public bool HasEnded() => Status is TransactionStatus.Committed or TransactionStatus.RolledBack;
 
         protected void Begin()
         {
@@ -50,7 +48,6 @@ namespace Autodesk.Revit.DB
             return Status;
         }
 
-        public TransactionStatus Start(string name) => Start();
         public TransactionStatus Commit() { Document.OpenTransactions--; return End(true); }
         public TransactionStatus RollBack() { Document.OpenTransactions--; return End(false); }
 
@@ -60,21 +57,12 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public partial class SubTransaction : UndoScope
-    {
-        public SubTransaction(Document document) : base(document, "") { }
-        public TransactionStatus Start() { Begin(); return Status; }
-        public TransactionStatus Commit() => End(true);
-        public TransactionStatus RollBack() => End(false);
-    }
-
     public partial class TransactionGroup : UndoScope
     {
         public TransactionGroup(Document document) : this(document, "") { }
         public TransactionGroup(Document document, string name) : base(document, name) { }
 
         public TransactionStatus Start() { Begin(); return Status; }
-        public TransactionStatus Start(string name) => Start();
         public TransactionStatus Commit() => End(true);
         public TransactionStatus Assimilate() => Commit();
         public TransactionStatus RollBack() => End(false);
@@ -106,15 +94,9 @@ namespace Autodesk.Revit.DB
 
         public FilteredElementCollector OfClass(Type type) => Narrow(type.IsInstanceOfType);
         public FilteredElementCollector OfCategory(BuiltInCategory category) => Narrow(e => e.Category?.BuiltInCategory == category);
-        public FilteredElementCollector OfCategoryId(ElementId categoryId) => Narrow(e => e.Category?.Id == categoryId);
         public FilteredElementCollector WhereElementIsNotElementType() => Narrow(e => e is not ElementType);
         public FilteredElementCollector WhereElementIsElementType() => Narrow(e => e is ElementType);
-        public FilteredElementCollector WhereElementIsViewIndependent() => Narrow(e => e.OwnerViewId == ElementId.InvalidElementId);
         public IList<Element> ToElements() => _elements.ToList();
-        public ICollection<ElementId> ToElementIds() => _elements.Select(e => e.Id).ToList();
-        public Element? FirstElement() => _elements.FirstOrDefault();
-        public ElementId? FirstElementId() => _elements.FirstOrDefault()?.Id ?? ElementId.InvalidElementId;
-        public int GetElementCount() => _elements.Count();
         public IEnumerator<Element> GetEnumerator() => _elements.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -122,10 +104,6 @@ namespace Autodesk.Revit.DB
     public partial class ElementSet : IEnumerable<Element>
     {
         private readonly List<Element> _items = new();
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
-        public bool Insert(Element element) { if (_items.Contains(element)) return false; _items.Add(element); return true; }
-        public void Clear() => _items.Clear();
         public IEnumerator<Element> GetEnumerator() => _items.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -135,7 +113,6 @@ namespace Autodesk.Revit.Exceptions
 {
     public class ApplicationException : System.Exception { public ApplicationException(string message) : base(message) { } }
     public class ArgumentException : System.ArgumentException { public ArgumentException(string message) : base(message) { } }
-    public class ArgumentNullException : ArgumentException { public ArgumentNullException(string message) : base(message) { } }
     public class InvalidOperationException : System.InvalidOperationException { public InvalidOperationException(string message) : base(message) { } }
     public class ModificationOutsideTransactionException : InvalidOperationException { public ModificationOutsideTransactionException(string message) : base(message) { } }
     public class OperationCanceledException : ApplicationException { public OperationCanceledException(string message) : base(message) { } }
@@ -150,19 +127,12 @@ namespace Autodesk.Revit.DB.Structure
 namespace Autodesk.Revit.Attributes
 {
     public enum TransactionMode { Manual, ReadOnly }
-    public enum RegenerationOption { Manual }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed partial class TransactionAttribute : Attribute
     {
         public TransactionAttribute(TransactionMode mode) => Mode = mode;
         public TransactionMode Mode { get; }
-    }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed partial class RegenerationAttribute : Attribute
-    {
-        public RegenerationAttribute(RegenerationOption option) { }
     }
 }
 
@@ -174,15 +144,11 @@ namespace Autodesk.Revit.ApplicationServices
     public partial class Application
     {
         public string VersionNumber { get; set; } = "2025";
-        public string VersionName => "Autodesk Revit " + VersionNumber;
-        public string Language => "English_USA";
 
         public Document OpenDocumentFile(string path)
         {
             if (!File.Exists(path)) throw new Autodesk.Revit.Exceptions.FileNotFoundException("The model file does not exist: " + path);
             return ModelFile.Open(this, path);
         }
-
-        public Document NewProjectDocument(string templateFileName) => new(this);
     }
 }

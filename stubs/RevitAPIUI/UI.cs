@@ -53,7 +53,6 @@ namespace Autodesk.Revit.UI
         public string MainInstruction { get; set; } = "";
         public string MainContent { get; set; } = "";
         public TaskDialogCommonButtons CommonButtons { get; set; } = TaskDialogCommonButtons.Close;
-        public TaskDialogResult DefaultButton { get; set; }
 
         public static TaskDialogResult Show(string title, string mainInstruction)
             => new TaskDialog(title) { MainInstruction = mainInstruction }.Show();
@@ -98,8 +97,6 @@ namespace Autodesk.Revit.UI
             Panels.Add(panel);
             return panel;
         }
-
-        public List<RibbonPanel> GetRibbonPanels(string tabName) => Panels.Where(p => p.Tab == tabName).ToList();
     }
 
     public partial class RibbonPanel
@@ -107,7 +104,6 @@ namespace Autodesk.Revit.UI
         internal RibbonPanel(string tab, string name) { Tab = tab; Name = name; }
         public string Tab { get; }
         public string Name { get; }
-        public string Title { get => Name; set { } }
         public List<RibbonItem> Items { get; } = new();
 
         public RibbonItem AddItem(RibbonItemData data)
@@ -116,8 +112,6 @@ namespace Autodesk.Revit.UI
             Items.Add(item);
             return item;
         }
-
-        public void AddSeparator() { }
     }
 
     public abstract partial class RibbonItemData
@@ -126,7 +120,6 @@ namespace Autodesk.Revit.UI
         public string Name { get; }
         public string Text { get; set; }
         public string? ToolTip { get; set; }
-        public string? LongDescription { get; set; }
     }
 
     public partial class PushButtonData : RibbonItemData
@@ -142,7 +135,6 @@ namespace Autodesk.Revit.UI
         // ImageSource in the real API; the stand-in has no WPF, so it keeps the object as given.
         public object? Image { get; set; }
         public object? LargeImage { get; set; }
-        public string? AvailabilityClassName { get; set; }
     }
 
     public partial class RibbonItem
@@ -150,7 +142,6 @@ namespace Autodesk.Revit.UI
         public string Name { get; protected init; } = "";
         public string ItemText { get; set; } = "";
         public string? ToolTip { get; set; }
-        public bool Enabled { get; set; } = true;
     }
 
     public partial class PushButton : RibbonItem
