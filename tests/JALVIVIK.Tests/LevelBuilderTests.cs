@@ -19,6 +19,7 @@ public class LevelBuilderTests
         {
             [StringTable.GetString203()] = new() { Key = StringTable.GetString203(), ViewTypeId = Floor.Id, TemplateId = Template.Id, SubDiscipline = "Sub" },
             [StringTable.GetString480()] = new() { Key = StringTable.GetString480(), ViewTypeId = Ceiling.Id },
+            [StringTable.GetString216()] = new() { Key = StringTable.GetString216(), ViewTypeId = Floor.Id },
         };
     }
 
@@ -43,7 +44,7 @@ public class LevelBuilderTests
     /// <summary>What BuildCommand does once the rows are confirmed: save the level map and build, in one transaction.</summary>
     private static BuildReport Build(Model m, List<LevelDefinition> rows)
     {
-        SetupStore.SetOverrides(new Dictionary<string, string> { [StringTable.GetString203()] = "A" });
+        SetupStore.SetOverrides(new Dictionary<string, string> { [StringTable.GetString203()] = "A", [StringTable.GetString216()] = "P" });
         return TestSetup.Change(m.Doc, () =>
         {
             LevelStorage.SaveLevelMap(m.Doc, rows);
@@ -62,33 +63,34 @@ public class LevelBuilderTests
         var rows = LevelViewBuilder.ReadLevelDefinitions(m.Doc);
         Assert.Equal(new[] { ("L1", 0.0), ("L2", 3.0) }, rows.Select(r => (r.Name, Math.Round(r.ElevationMeters, 9))));
         Assert.All(rows, r => Assert.True(r.IsExisting && !r.Architecture && !r.Rcp));
-        rows[0].Architecture = rows[0].Rcp = true;
+        rows[0].Architecture = rows[0].Rcp = rows[0].Power = true;
         rows[1].Name = "Roof";
         rows[1].ElevationMeters = 3.5;
         rows.Add(new LevelDefinition { Name = "L3", ElevationMeters = 6, Architecture = true, Structure = true });
         Assert.Null(LevelViewBuilder.FindLevelError(m.Doc, rows));
 
-        // L3 created and L2 renamed and moved; three views; Structure has no setup, so it is skipped.
-        Assert.Equal(new BuildReport(2, 3, 1, 0), Build(m, rows));
+        // L3 created and L2 renamed and moved; four views; Structure has no setup, so it is skipped.
+        Assert.Equal(new BuildReport(2, 4, 1, 0), Build(m, rows));
         Assert.Equal(new[] { "L1", "L3", "Roof" }, new FilteredElementCollector(m.Doc).OfClass(typeof(Level)).Select(l => l.Name).OrderBy(n => n));
         Assert.Equal(UnitUtils.ConvertToInternalUnits(3.5, UnitTypeId.Meters), m.L2.Elevation, 9);
         var plans = Plans(m.Doc);
-        Assert.Equal(new[] { Title("A", "L1"), Title("A", "L3"), Title(StringTable.GetString480(), "L1") }, plans.Select(v => v.Name).OrderBy(n => n));
+        Assert.Equal(new[] { Title("A", "L1"), Title("A", "L3"), Title("P", "L1"), Title(StringTable.GetString480(), "L1") }, plans.Select(v => v.Name).OrderBy(n => n));
         var arch = plans.Single(v => v.Name == Title("A", "L1"));
         Assert.Equal((m.Template.Id, m.L1.Id), (arch.ViewTemplateId, arch.GenLevel!.Id));
         Assert.Equal(ViewType.CeilingPlan, plans.Single(v => v.Name == Title(StringTable.GetString480(), "L1")).ViewType);
 
-        // Read back, the rows are ticked for the views that exist, and the same rows build nothing new.
+        // Read back, the rows are ticked for the views that exist (the Power plan by its stored key, not
+        // as the first Electrical key), and the same rows build nothing new.
         var again = LevelViewBuilder.ReadLevelDefinitions(m.Doc);
-        Assert.Equal(new[] { (true, true), (false, false), (true, false) }, again.Select(r => (r.Architecture, r.Rcp)));
-        Assert.Equal(new BuildReport(0, 0, 3, 0), Build(m, again));
-        Assert.Equal(3, Plans(m.Doc).Count);
+        Assert.Equal(new[] { (true, true, true, false), (false, false, false, false), (true, false, false, false) }, again.Select(r => (r.Architecture, r.Rcp, r.Power, r.Electrical)));
+        Assert.Equal(new BuildReport(0, 0, 4, 0), Build(m, again));
+        Assert.Equal(4, Plans(m.Doc).Count);
 
         // A view that already holds the title makes the next one numbered, counted as a conflict.
         TestSetup.Change(m.Doc, () => { ViewPlan.Create(m.Doc, m.Floor.Id, m.L1.Id).Name = Title("A", "L4"); });
         var rows4 = LevelViewBuilder.ReadLevelDefinitions(m.Doc);
         rows4.Add(new LevelDefinition { Name = "L4", ElevationMeters = 9, Architecture = true });
-        Assert.Equal(new BuildReport(1, 1, 3, 1), Build(m, rows4));
+        Assert.Equal(new BuildReport(1, 1, 4, 1), Build(m, rows4));
         Assert.Single(Plans(m.Doc), v => v.GenLevel!.Name == "L4" && v.Name.StartsWith(Title("A", "L4")) && v.Name != Title("A", "L4"));
     }
 

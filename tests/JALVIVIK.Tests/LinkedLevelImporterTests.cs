@@ -1,6 +1,7 @@
 // Part 002: the linked level import and reset, the language and unit settings, and the licence
 // module's refusals, through the part's own classes against the Revit stand-in.
 using System.Reflection;
+using System.Runtime.Loader;
 using System.Text;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -13,7 +14,7 @@ namespace JALVIVIK.Tests;
 
 public class LinkedLevelImporterTests
 {
-    private static readonly string Create = StringPool.GetString346(), Skip = StringPool.GetString352(), UseMatch = StringPool.GetString476();
+    private static readonly string Create = StringPool.GetString346(), Skip = StringPool.GetString352(), UseMatch = StringPool.GetString349();
 
     /// <summary>A host with one level and a floor plan type, linked to a model with three levels, 1 ft higher.</summary>
     private static (Document Host, LinkChoice Link, Level HostLevel) Linked()
@@ -67,6 +68,13 @@ public class LinkedLevelImporterTests
         // A second run, with rows that now match by name, adds nothing: each discipline view is skipped.
         var second = ImportService.Apply(host, link, Rows(host, link, UseMatch, UseMatch, Skip), Architecture);
         Assert.Equal((0, 0, 3), second);
+
+        // A Power plan on a level does not stand in for the Electrical plan: each gets its own view.
+        TestSetup.Change(host, () => new[] { StringPool.GetString515(), StringPool.GetString516() }
+            .Select(name => host.Add(new ViewFamilyType { Name = name, ViewFamily = ViewFamily.FloorPlan })).ToList());
+        Assert.Equal((0, 2, 1), ImportService.Apply(host, link, Rows(host, link, UseMatch, UseMatch, Skip), new() { (StringPool.GetString216(), ViewFamily.FloorPlan) }));
+        Assert.Equal((0, 2, 1), ImportService.Apply(host, link, Rows(host, link, UseMatch, UseMatch, Skip), new() { (StringPool.GetString485(), ViewFamily.FloorPlan) }));
+        Assert.True(ImportService.HasView(host, created, StringPool.GetString216()) && ImportService.HasView(host, created, StringPool.GetString485()));
     }
 
     [Fact]
@@ -143,7 +151,21 @@ public class LinkedLevelImporterTests
 
     private static string Manifest() => Path.Combine(AppContext.BaseDirectory, "LinkedLevelImporter.addin");
 
-    private static void Reload() => typeof(LanguageSettings).TypeInitializer!.Invoke(null, null);
+    /// <summary>The choices that a fresh copy of the module, loaded in its own context, reads from the saved file.</summary>
+    private static string Loaded()
+    {
+        var context = new AssemblyLoadContext(null, isCollectible: true);
+        try
+        {
+            var settings = context.LoadFromAssemblyPath(typeof(LanguageSettings).Assembly.Location).GetType(typeof(LanguageSettings).FullName!)!;
+            object? Read(string name) => settings.GetProperty(name, BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null);
+            return Read(nameof(LanguageSettings.LanguageChoice)) + " " + Read(nameof(LanguageSettings.ChannelChoice));
+        }
+        finally
+        {
+            context.Unload();
+        }
+    }
 
     [Fact]
     public void SavedChoicesLoadAgainAndDriveTranslatorAndUnits()
@@ -152,21 +174,19 @@ public class LinkedLevelImporterTests
         {
             LanguageSettings.SaveChoices(Level2.Full, Mode.Auto);
             LanguageSettings.SaveChoices(Level2.Low, Mode.On);
-            Reload();
-            Assert.Equal((Level2.Low, Mode.On), (LanguageSettings.LanguageChoice, LanguageSettings.ChannelChoice));
+            Assert.Equal("Low On", Loaded());
             Assert.Equal(StringPool.GetString54(), LanguageSettings.CurrentLanguageCode());
             Assert.Equal("a", Translator.SelectVariant("a", "b", "c"));
             Assert.Equal(StringPool.GetString127(), Translator.TranslateCaseInsensitive(StringPool.GetString126().ToUpperInvariant()));
             Assert.Equal(Mode.On, UnitFormatter.GetLengthUnit(null));
 
             LanguageSettings.SaveChoices(Level2.Full, Mode.Auto);
-            Reload();
             Assert.Equal("c", Translator.SelectVariant("a", "b", "c"));
             Assert.Equal(StringPool.GetString158(), Translator.TranslateOrdinal(StringPool.GetString157()));
             Assert.Equal(StringPool.GetString437(), UnitFormatter.GetUnitSymbol(null));
 
             LanguageSettings.SaveChoices(Level2.Medium, Mode.Off);
-            Reload();
+            Assert.Equal("Medium Off", Loaded());
             Assert.Equal(StringPool.GetString37(), LanguageSettings.CurrentLanguageCode());
             Assert.Equal("b", Translator.SelectVariant("a", "b", "c"));
         }
@@ -183,12 +203,22 @@ public class LinkedLevelImporterTests
         Assert.Equal(Mode.On, UnitFormatter.GetLengthUnit(doc));
         doc.LengthUnit = UnitTypeId.FeetFractionalInches.TypeId;
         Assert.Equal(Mode.Auto, UnitFormatter.GetLengthUnit(doc));
+        try
+        {
+            LanguageSettings.SaveChoices(Level2.None, Mode.On);
+            Assert.Equal(Mode.On, UnitFormatter.GetLengthUnit(doc));
+        }
+        finally
+        {
+            LanguageSettings.SaveChoices(Level2.None, Mode.Off);
+        }
     }
 
     [Theory]
     [InlineData(UnitsMetric, 3.5)]
     [InlineData(UnitsImperial, 3.5)]
     [InlineData(UnitsImperial, -3.5)]
+    [InlineData(UnitsImperial, -0.5)]
     public void LengthsRoundTripThroughTheirText(string unit, double feet)
     {
         var doc = TestSetup.NewModel();

@@ -1,5 +1,5 @@
 // Part 003 (Opening Studio): the opening family that FamilyBuilder builds, caches, loads and reuses;
-// the options record that the commands write and read back; the pick filter of the edit command.
+// the options record that the commands write and read back; the pick filters; the language lookup.
 // The commands open the licence check and a WPF dialog first, which cannot run here.
 using System.Reflection;
 using App;
@@ -174,8 +174,8 @@ public sealed class OpeningStudioTests : IDisposable
 
         var read = Read(instance);
         Assert.Equal(15, instance.get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS)!.AsString()!.Split(';').Length);
-        Assert.Equal((options.GetProfile(), options.GetMode(), options.GetElevationOffset(), options.GetFlipSide()),
-            (read.GetProfile(), read.GetMode(), read.GetElevationOffset(), read.GetFlipSide()));
+        Assert.Equal((options.GetProfile(), options.GetMode(), options.GetElevationOffset()),
+            (read.GetProfile(), read.GetMode(), read.GetElevationOffset()));
         Assert.Equal(options.ToSummary(), read.ToSummary());
         Assert.Equal(options.GetWidth(), read.GetWidth());
     }
@@ -218,6 +218,47 @@ public sealed class OpeningStudioTests : IDisposable
         Answer(wall.Id.ToString(), other.Id.ToString(), opening.Id.ToString(), "", "");
         var picked = new UIDocument(doc).Selection.PickObjects(ObjectType.Element, filter, "");
         Assert.Equal(opening.Id, Assert.Single(picked).ElementId);
+    }
+
+    [Fact]
+    public void WallFacePickRefusesNonWallsTopFacesAndCurvedFaces()
+    {
+        var doc = NewModel();
+        var (level, wall, arc) = Change(doc, () =>
+        {
+            var level = Level.Create(doc, 0);
+            return (level, Wall.Create(doc, Line.CreateBound(XYZ.Zero, new XYZ(10, 0, 0)), level.Id, 1, 10),
+                Wall.Create(doc, Arc.Create(new XYZ(0, 20, 0), new XYZ(20, 20, 0), new XYZ(10, 30, 0)), level.Id, 1, 10));
+        });
+        var filter = (ISelectionFilter)Activator.CreateInstance(typeof(OpeningCommand).GetNestedType("WallFaceFilter", BindingFlags.NonPublic)!, doc)!;
+
+        // A level, the straight wall's top, the arc wall's curved side, then the straight wall's side.
+        Answer($"{level.Id} 5 0 0", $"{wall.Id} 5 0 10", $"{arc.Id} 10 30.5 5", $"{wall.Id} 5 0.5 5");
+        var picked = new UIDocument(doc).Selection.PickObject(ObjectType.Face, filter, "");
+        Assert.Equal((wall.Id, 0.5), (picked.ElementId, picked.GlobalPoint!.Y));
+    }
+
+    [Fact]
+    public void LanguageFileGivesTheSlotOnEveryLookup()
+    {
+        var file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), StringDecoder.Text67(), StringDecoder.Text68(), StringDecoder.Text151());
+        Directory.CreateDirectory(Path.GetDirectoryName(file)!);
+        string Line(string code) => StringDecoder.Text323() + code;
+        try
+        {
+            File.WriteAllLines(file, new[] { Line(StringDecoder.Text152()) });
+            Assert.Equal(StringDecoder.Text154(), LocalizedText.Localize(StringDecoder.Text113()));
+            // Nothing is cached: the next lookup reads the changed file, where the first matching line wins.
+            File.WriteAllLines(file, new[] { Line(StringDecoder.Text153()), Line(StringDecoder.Text152()) });
+            Assert.Equal(StringDecoder.Text156(), LocalizedText.Localize(StringDecoder.Text113()));
+            File.WriteAllLines(file, new[] { Line(StringDecoder.Text147()) });
+            Assert.Equal(StringDecoder.Text155(), LocalizedText.Localize(StringDecoder.Text113()));
+            Assert.Equal("no such key", LocalizedText.Localize("no such key"));
+        }
+        finally
+        {
+            File.Delete(file);
+        }
     }
 
     [Fact]

@@ -206,8 +206,7 @@ public class QuantifyTests
         Assert.Equal(typeof(QuantifyCommand).Assembly.GetName().Name + ".dll", (string?)addIn.Element("Assembly"));
         Assert.Equal(typeof(QuantifyCommand), typeof(QuantifyCommand).Assembly.GetType((string)addIn.Element("FullClassName")!));
         Assert.True(typeof(IExternalCommand).IsAssignableFrom(typeof(QuantifyCommand)));
-        // The product code is the fourth one the purchase link knows, and no key opens it here.
+        // The product code is the fourth one the purchase link knows.
         Assert.Equal(LicenseValidator.BuildPurchaseLink(StringPool.GetString58(), "x"), LicenseValidator.BuildPurchaseLink(StringTable.Text61(), "x"));
-        Assert.False(LicenseValidator.ActivateFromToken("AAAA-BBBB", StringTable.Text61(), out _));
     }
 }

@@ -118,8 +118,9 @@ internal static Mode GetLengthUnit(Autodesk.Revit.DB.Document? e)
                 return false;
             }
 
-            // Example: -3 and 6 give -(3 + 6/12) = -3.5 feet. A zero feet part counts as positive.
-            g=System.Math.Sign(l==0?1:l)*(System.Math.Abs(l)+(n/12));
+            // Example: -3 and 6 give -(3 + 6/12) = -3.5 feet. The sign is the feet part's as written,
+            // so -0 and 6 give -0.5 feet.
+            g=(double.IsNegative(l)?-1:1)*(System.Math.Abs(l)+(n/12));
             return true;
         }
 

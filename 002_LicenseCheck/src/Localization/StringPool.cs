@@ -480,7 +480,6 @@ internal static class StringPool
     internal static string GetString473() => nameof(GetString473);
     internal static string GetString474() => nameof(GetString474);
     internal static string GetString475() => nameof(GetString475);
-    internal static string GetString476() => nameof(GetString476);
     internal static string GetString477() => nameof(GetString477);
     internal static string GetString478() => nameof(GetString478);
     internal static string GetString479() => nameof(GetString479);
@@ -492,7 +491,7 @@ internal static class StringPool
     internal static string GetString504() => nameof(GetString504);
     internal static string GetString505() => nameof(GetString505);
     internal static string GetString506() => nameof(GetString506);
-    internal static string GetString507() => nameof(GetString507);
+    internal static string GetString507() => GetString529().ToLowerInvariant();
     internal static string GetString508() => nameof(GetString508);
     internal static string GetString509() => nameof(GetString509);
     internal static string GetString510() => nameof(Autodesk.Revit.DB.ViewDiscipline.Architectural);

@@ -176,7 +176,7 @@ public sealed class BuilderWindow : Window
     }
     // Fills every row's story-height text once before the window is shown.
     UpdateHeights();
-    // WindowSetup.Apply runs only once the window is loaded, not during construction.
+    // TextTranslator.TranslateWindow runs only once the window is loaded, not during construction.
     Loaded += (_, _) => TextTranslator.TranslateWindow(this);
   }
 
@@ -654,6 +654,7 @@ public sealed class BuilderWindow : Window
         if (match is not null)
         {
           templateBox.SelectedItem = match;
+          setup.TemplateId = match.Id;
         }
       }
       subDisciplineBox.Text = saved.SubDiscipline;
@@ -917,7 +918,7 @@ public sealed class BuilderWindow : Window
 
   private bool TryParseElevation(string text, out double meters)
   {
-    // UnitFormat parses in the document's display units to internal units (feet), and the result
+    // UnitFormatter parses in the document's display units to internal units (feet), and the result
     // is converted to meters.
     if (UnitFormatter.TryParseLength(text, _document, out double feet))
     {

@@ -35,7 +35,7 @@ namespace App.Resources
             591 => nameof(QuantRow.QuantityUnit),
             609 => "0.###",
             610 => "N2",
-            625 => " ({0})",
+            625 => "{0}",
             638 => nameof(CachedString638) + "|*.xlsx",
             650 => nameof(CachedString650) + "|*.json",
             667 => "yyyyMMddHHmmss",

@@ -157,7 +157,7 @@ public static class XlsxExporter
         // does not replace it.
         Dictionary<string, int> header = [];
         foreach ((int column, string name) in table[0].OrderBy(cell => cell.Key)) header.TryAdd(name, column);
-        if (!header.TryGetValue(nameof(QuantRow.UniqueId), out int idColumn)) return result;
+        if (!header.TryGetValue(nameof(QuantRow.UniqueId), out _)) return result;
         foreach (Dictionary<int, string> cells in table.Skip(1))
         {
             string Get(string name) => header.TryGetValue(name, out int column) && cells.TryGetValue(column, out string? value) ? value : string.Empty;
