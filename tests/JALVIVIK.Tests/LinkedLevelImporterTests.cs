@@ -70,8 +70,11 @@ public class LinkedLevelImporterTests
         Assert.Equal((0, 0, 3), second);
 
         // A Power plan on a level does not stand in for the Electrical plan: each gets its own view.
-        TestSetup.Change(host, () => new[] { StringPool.GetString515(), StringPool.GetString516() }
-            .Select(name => host.Add(new ViewFamilyType { Name = name, ViewFamily = ViewFamily.FloorPlan })).ToList());
+        TestSetup.Change(host, () =>
+        {
+            foreach (var name in new[] { StringPool.GetString515(), StringPool.GetString516() })
+                host.Add(new ViewFamilyType { Name = name, ViewFamily = ViewFamily.FloorPlan });
+        });
         Assert.Equal((0, 2, 1), ImportService.Apply(host, link, Rows(host, link, UseMatch, UseMatch, Skip), new() { (StringPool.GetString216(), ViewFamily.FloorPlan) }));
         Assert.Equal((0, 2, 1), ImportService.Apply(host, link, Rows(host, link, UseMatch, UseMatch, Skip), new() { (StringPool.GetString485(), ViewFamily.FloorPlan) }));
         Assert.True(ImportService.HasView(host, created, StringPool.GetString216()) && ImportService.HasView(host, created, StringPool.GetString485()));
