@@ -188,6 +188,14 @@ public class LevelBuilderTests
         Assert.Equal(Title("A", "L1"), Plans(saved).Single().Name);
         Assert.Equal((0, 0), LevelStorage.CountStoredEntries(saved));
         File.Delete(path);
+
+        // A stored name now held by a level outside the map fails, and its entry stays for a later run.
+        TestSetup.Change(m.Doc, () => { LevelStorage.SaveLevelMap(m.Doc, LevelViewBuilder.ReadLevelDefinitions(m.Doc).Take(1)); m.L1.Name = "Old"; Level.Create(m.Doc, 30).Name = "Ground"; });
+        Assert.Equal((0, 1, 1), TestSetup.Change(m.Doc, () => LevelStorage.RestoreLevelNames(m.Doc)));
+        Assert.Equal((1, 0), LevelStorage.CountStoredEntries(m.Doc));
+        TestSetup.Change(m.Doc, () => { new FilteredElementCollector(m.Doc).OfClass(typeof(Level)).Single(l => l.Name == "Ground").Name = "Other"; });
+        Assert.Equal((1, 0, 0), TestSetup.Change(m.Doc, () => LevelStorage.RestoreLevelNames(m.Doc)));
+        Assert.Equal("Ground", m.L1.Name);
     }
 
     [Fact]
@@ -195,6 +203,9 @@ public class LevelBuilderTests
     {
         var m = NewModel();
         Assert.Empty(SetupStore.LoadSavedSetups(TestSetup.NewModel()));
+        // The title takes the suffix until the stored settings, whose flag is off, drop it.
+        string Composed(string suffix) => SetupStore.ComposeViewTitle(m.Doc, null, "L1", StringTable.GetString477(), suffix);
+        Assert.Equal(SetupStore.ResolveValue(StringTable.GetString477()) + StringTable.GetString627() + "L1 (e)", Composed(" (e)"));
         TestSetup.Change(m.Doc, () =>
         {
             SetupStore.SaveDisciplineSetups(m.Doc, m.Setups);
@@ -207,6 +218,7 @@ public class LevelBuilderTests
 
         var prefixes = SetupStore.LoadSettings(m.Doc);
         Assert.Equal("E", prefixes[StringTable.GetString477()]);
+        Assert.Equal("E" + StringTable.GetString627() + "L1", Composed(" (e)"));
         Assert.Equal(SetupStore.ResolveValue(StringTable.GetString206()), prefixes[StringTable.GetString206()]);
         // 002's importer reads the same prefixes by its own discipline keys and schema id.
         var schema = Schema.Lookup(new Guid(Localization.StringPool.GetString548()))!;

@@ -1,6 +1,6 @@
 /*
  * Records the names of levels and of the plan views on them in one extensible-storage entity on
- * the project information, then later puts those names back and empties the record. SaveLevelMap
+ * the project information, then later puts those names back and keeps only what failed. SaveLevelMap
  * writes two maps from element UniqueId to name, and RestoreLevelNames reads them through
  * ReadStoredMaps. Both writers get the schema from GetOrCreateSchema and replace the whole entity,
  * so each save overwrites the previous one. Both writers change the document, so Revit requires an
@@ -93,7 +93,9 @@ internal static class LevelStorage
         }
 
         // One element can add to failed twice, once for its temporary name and once for its final
-        // name.
+        // name. An entry whose final rename fails is kept for a later run.
+        var keptLevels = new Dictionary<string, string>();
+        var keptViews = new Dictionary<string, string>();
         foreach (var (level, value) in levelEntries)
         {
             try
@@ -103,6 +105,7 @@ internal static class LevelStorage
             }
             catch
             {
+                keptLevels[level.UniqueId] = value;
                 failed++;
             }
         }
@@ -118,15 +121,16 @@ internal static class LevelStorage
             }
             catch
             {
+                keptViews[plan.UniqueId] = newName;
                 failed++;
             }
         }
 
-        // The maps are emptied even when some renames failed, so failed entries cannot be retried.
+        // The maps keep only the entries whose final rename failed, so those can be retried.
         Schema schema = GetOrCreateSchema();
         Entity entity = new Entity(schema);
-        entity.Set<IDictionary<string, string>>(schema.GetField(StringTable.GetString661()), (IDictionary<string, string>)new Dictionary<string, string>());
-        entity.Set<IDictionary<string, string>>(schema.GetField(StringTable.GetString662()), (IDictionary<string, string>)new Dictionary<string, string>());
+        entity.Set<IDictionary<string, string>>(schema.GetField(StringTable.GetString661()), (IDictionary<string, string>)keptLevels);
+        entity.Set<IDictionary<string, string>>(schema.GetField(StringTable.GetString662()), (IDictionary<string, string>)keptViews);
         doc.ProjectInformation.SetEntity(entity);
         return (renamedLevels: renamedLevels, renamedViews: renamedViews, failed: failed);
     }

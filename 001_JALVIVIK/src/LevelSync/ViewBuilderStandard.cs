@@ -277,9 +277,10 @@ namespace LevelSync
         }
 
         /// <summary>
-        /// Builds a view title from the discipline prefix and the name, joined by the separator.
-        /// Both prefix and separator come from stored settings when the settings entity exists, and
-        /// otherwise from ResolveValue and StringTable.GetString627().
+        /// Builds a view title from the discipline prefix and the name, joined by the separator,
+        /// followed by the suffix unless the stored flag drops it. Prefix and separator come from
+        /// stored settings when the settings entity exists, and otherwise from ResolveValue and
+        /// StringTable.GetString627().
         /// </summary>
         public static string ComposeViewTitle(Document document, View view, string name, string discipline, string suffix)
         {
@@ -310,7 +311,7 @@ namespace LevelSync
             // For example, prefix "A", name "L1" and separator "-" give "A-L1", while a blank
             // prefix gives just "L1".
             string[] values = new string[2] { prefix, name };
-            return string.Join(separator, values.Where((string value) => !string.IsNullOrWhiteSpace(value)));
+            return string.Join(separator, values.Where((string value) => !string.IsNullOrWhiteSpace(value))) + suffix;
         }
 
         /// <summary>

@@ -416,7 +416,7 @@ public sealed class BuilderWindow : Window
       string optionName = optionsComboBox.Text.Trim();
       if (_grid.SelectedItem is LevelDefinition row && !string.IsNullOrWhiteSpace(optionName))
       {
-        row.CustomGroups.Add(optionName);
+        row.AddCustomGroup(optionName);
         optionsComboBox.Text = StringTable.GetString0();
         _ = MessageBox.Show(StringTable.GetString565() + optionName + StringTable.GetString674(), StringTable.GetString68(), MessageBoxButton.OK, MessageBoxImage.Information);
       }
@@ -979,6 +979,8 @@ public sealed class BuilderWindow : Window
     _rows.Add(copy);
     Hook(copy);
     _grid.SelectedItem = copy;
+    UpdateHeights();
+    PreviewCanvasSized();
   }
 
   private void DeleteSelected()
@@ -992,6 +994,8 @@ public sealed class BuilderWindow : Window
     if (!row.IsExisting)
     {
       _rows.Remove(row);
+      UpdateHeights();
+      PreviewCanvasSized();
       return;
     }
     // If the stored id is missing or no longer resolves to a Level, the click does nothing.

@@ -165,7 +165,7 @@ namespace JALVIVIK.LevelBuilder
         /// Tries two parameter names in turn and falls back to a fixed text when neither exists or
         /// neither has a string value.
         /// </summary>
-        private static string Phase(View v) => (v.LookupParameter(StringTable.GetString588()) ?? v.LookupParameter(StringTable.GetString589()))?.AsString() ?? StringTable.GetString590();
+        private static string Phase(View v) => v.LookupParameter(StringTable.GetString588())?.AsString() ?? v.LookupParameter(StringTable.GetString589())?.AsString() ?? StringTable.GetString590();
         private static Button PrimaryButton(string text, bool danger, string tooltip) => new()
         {
             Content = text,

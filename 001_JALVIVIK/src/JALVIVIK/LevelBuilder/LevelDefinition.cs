@@ -49,7 +49,7 @@ public sealed class LevelDefinition : INotifyPropertyChanged
     public void AddCustomGroup(string name)
     {
         // The set ignores case, so adding "Core" after "core" returns false and raises nothing.
-        if (_customGroups.Add(name)) OnChanged(nameof(CustomGroups));
+        if (_customGroups.Add(name)) { OnChanged(nameof(CustomGroups)); OnChanged(nameof(CustomGroupsText)); }
     }
 
     private bool _architecture; public bool Architecture { get => _architecture; set { _architecture = value; } }
