@@ -129,13 +129,14 @@ public sealed partial class Parameter
     internal Parameter(Element element, ParameterRecord record) { Element = element; _record = record; }
 
     public Element Element { get; }
-    public Definition Definition => new InternalDefinition(_record);
+    /// <summary>A parameter with no name stands for one that Revit gives no definition.</summary>
+    public Definition? Definition => _record.Name.Length == 0 ? null : new InternalDefinition(_record);
     public StorageType StorageType => _record.StorageType;
     public bool IsReadOnly => _record.ReadOnly;
     public bool HasValue => _record.HasValue;
     public bool IsShared => _record.Guid != null;
     public Guid GUID => _record.Guid ?? throw new Autodesk.Revit.Exceptions.InvalidOperationException("The parameter is not shared.");
-    public ElementId Id => ((InternalDefinition)Definition).Id;
+    public ElementId Id => ((InternalDefinition)Definition!).Id;
 
     public string? AsString() => _record.StorageType == StorageType.String ? _record.Text : null;
     public double AsDouble() => _record.StorageType == StorageType.Double ? _record.Number : 0;

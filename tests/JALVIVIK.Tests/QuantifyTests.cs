@@ -41,6 +41,7 @@ public class QuantifyTests
                 return e;
             }
             Element wall = Place(BuiltInCategory.OST_Walls, ground, wallType);
+            wall.AddParameter("", StorageType.String); // no definition
             wall.AddParameter("Volume", StorageType.Double, 35.3147, BuiltInParameter.HOST_VOLUME_COMPUTED, spec: SpecTypeId.Volume.TypeId);
             wall.AddParameter("Mark", StorageType.String, "W-1", BuiltInParameter.ALL_MODEL_MARK);
             wall.AddParameter("Note", StorageType.String, "project");

@@ -161,7 +161,7 @@ public static partial class DataService
         // Built-in parameters have negative ids, so they get a different prefix from project
         // parameters with positive ids.
         if (p.Definition is InternalDefinition id) { long value = id.Id.Value; return (value < 0 ? StringTable.CachedString476() : StringTable.CachedString475()) + value; }
-        return StringTable.CachedString477() + p.Definition.Name;
+        return StringTable.CachedString477() + p.Definition?.Name;
     }
 
     private static Parameter? ResolveParameter(Element element, ElementType? type, string key)
