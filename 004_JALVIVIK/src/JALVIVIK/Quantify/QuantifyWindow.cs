@@ -40,6 +40,8 @@ public sealed class QuantifyWindow : Window
     private readonly ObservableCollection<CategoryChoice> categories = [];
     private readonly ObservableCollection<ParameterChoice> parameters = [];
     private readonly ObservableCollection<QuantRow> quantRows = [];
+    /// <summary>UniqueIds of the grid rows that the user has edited since the rows were built.</summary>
+    private readonly HashSet<string> editedRows = [];
     private readonly ListBox categoryList = new();
     private readonly ListBox parameterList = new();
     private readonly DataGrid grid = new();
@@ -151,7 +153,7 @@ public sealed class QuantifyWindow : Window
         categories.Clear(); foreach (CategoryChoice c in DataService.Categories(uiDocument, SelectedScope)) { c.Selected = true; categories.Add(c); }
         // Parameters and rows came from the previous category set, so both are emptied to keep the
         // grid from showing stale quantities.
-        parameters.Clear(); quantRows.Clear(); Status(From($"{categories.Count}{StringTable.CachedString626()}", $"{categories.Count}{StringTable.CachedString627()}", $"{categories.Count}{StringTable.CachedString628()}"));
+        parameters.Clear(); quantRows.Clear(); editedRows.Clear(); Status(From($"{categories.Count}{StringTable.CachedString626()}", $"{categories.Count}{StringTable.CachedString627()}", $"{categories.Count}{StringTable.CachedString628()}"));
     }
     /// <summary>
     /// Parameter choices are rebuilt from the elements of the ticked categories, so earlier
@@ -162,7 +164,7 @@ public sealed class QuantifyWindow : Window
     /// old maps keys to earlier business data and goes straight to DataService.Rows together with
     /// the current parameter list. A null old means no earlier data is supplied.
     /// </summary>
-    private void RefreshRows(IReadOnlyDictionary<string, BusinessData>? old = null) { quantRows.Clear(); foreach (QuantRow r in DataService.Rows(uiDocument.Document, Elements(), parameters, old)) quantRows.Add(r); Status(From($"{quantRows.Count}{StringTable.CachedString632()}", $"{quantRows.Count}{StringTable.CachedString633()}", $"{quantRows.Count}{StringTable.CachedString634()}")); }
+    private void RefreshRows(IReadOnlyDictionary<string, BusinessData>? old = null) { quantRows.Clear(); editedRows.Clear(); foreach (QuantRow r in DataService.Rows(uiDocument.Document, Elements(), parameters, old)) { r.PropertyChanged += (_, _) => editedRows.Add(r.UniqueId); quantRows.Add(r); } Status(From($"{quantRows.Count}{StringTable.CachedString632()}", $"{quantRows.Count}{StringTable.CachedString633()}", $"{quantRows.Count}{StringTable.CachedString634()}")); }
     private void SelectAllCategories(bool v) { foreach (CategoryChoice c in categories) c.Selected = v; }
     private void SelectAllParameters(bool v) { foreach (ParameterChoice p in parameters) p.Selected = v; }
     private void LoadProfiles()
@@ -199,9 +201,10 @@ public sealed class QuantifyWindow : Window
         // with its earlier entries.
         SaveFileDialog dlg = new() { Filter = StringTable.CachedString638(), FileName = StringTable.CachedString639() + uiDocument.Document.Title + StringTable.CachedString640(), AddExtension = true, OverwritePrompt = false }; if (dlg.ShowDialog() != true) return;
         // Grid entries are grouped by UniqueId and the last duplicate wins; entries read from the
-        // chosen file then overwrite them. For example, grid price 5 and file price 7 for the same
-        // id give 7. The rows are rebuilt with the merged map, or with null when it is empty.
-        try { Dictionary<string, BusinessData>? old = quantRows.GroupBy(r => r.UniqueId).ToDictionary(g => g.Key, g => new BusinessData(g.Last().CostCode, g.Last().ItemName, g.Last().Unit, g.Last().UnitPrice, g.Last().WastePercent, g.Last().Supplier, g.Last().Status, g.Last().Notes)); IReadOnlyDictionary<string, BusinessData> backup = XlsxExporter.ReadBusiness(dlg.FileName); foreach (KeyValuePair<string, BusinessData> item in backup) old[item.Key] = item.Value; RefreshRows(old.Count == 0 ? null : old);
+        // chosen file then overwrite those the user has not edited. For example, file price 7 gives
+        // 7 over an untouched grid row and 5 where the user typed 5. The rows are rebuilt with the
+        // merged map, or with null when it is empty.
+        try { Dictionary<string, BusinessData>? old = quantRows.GroupBy(r => r.UniqueId).ToDictionary(g => g.Key, g => new BusinessData(g.Last().CostCode, g.Last().ItemName, g.Last().Unit, g.Last().UnitPrice, g.Last().WastePercent, g.Last().Supplier, g.Last().Status, g.Last().Notes)); IReadOnlyDictionary<string, BusinessData> backup = XlsxExporter.ReadBusiness(dlg.FileName); foreach (KeyValuePair<string, BusinessData> item in backup) if (!editedRows.Contains(item.Key)) old[item.Key] = item.Value; RefreshRows(old.Count == 0 ? null : old);
             // If the file held entries but no rebuilt row matches any of their ids, the export
             // stops before writing, though the grid already shows the rebuilt rows.
             if (backup.Count > 0 && quantRows.Count > 0 && !quantRows.Any(row => backup.ContainsKey(row.UniqueId))) throw new InvalidDataException(From(StringTable.CachedString641(), StringTable.CachedString642(), StringTable.CachedString643()));
