@@ -42,7 +42,7 @@ internal static void TranslateWindow(System.Windows.Window e)
         {
             if (j.Header is string k)
             {
-                j.Header=TranslateText(k.Trim())??k.Trim();
+                j.Header=TranslateText(k)??k;
             }
         }
 
