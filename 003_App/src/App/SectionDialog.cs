@@ -57,7 +57,7 @@ internal sealed class SectionDialog : System.Windows.Window
     /// defaults. A null material list leaves the four material boxes empty, but they stay editable,
     /// so names can still be typed.
     /// </summary>
-    internal SectionDialog(OpeningOptions e = null, System.Collections.Generic.IEnumerable<string> materials = null)
+    internal SectionDialog(OpeningOptions options = null, System.Collections.Generic.IEnumerable<string> materials = null)
     {
         this.profileBox = new System.Windows.Controls.ComboBox();
         this.modeBox = new System.Windows.Controls.ComboBox();
@@ -220,9 +220,9 @@ internal sealed class SectionDialog : System.Windows.Window
         // Defaults are applied first and saved options second, so a loaded value wins over the
         // profile default for the same box.
         this.ApplyProfileDefaults();
-        if (e != null)
+        if (options != null)
         {
-            this.LoadOptions(e);
+            this.LoadOptions(options);
         }
     }
 
@@ -230,7 +230,7 @@ internal sealed class SectionDialog : System.Windows.Window
     /// Validates in two stages, and each stage shows its own message and returns without closing.
     /// It then copies every field into a fresh OpeningOptions and closes with a true dialog result.
     /// </summary>
-    private void OnOkClick(object s, System.Windows.RoutedEventArgs e)
+    private void OnOkClick(object sender, System.Windows.RoutedEventArgs e)
     {
         // Every box must parse, even when disabled. Width and height must be at least 100,
         // thickness not negative, the right deduction at least 10, and minMain at least 1 and
@@ -332,28 +332,28 @@ internal sealed class SectionDialog : System.Windows.Window
     /// <summary>
     /// Copies saved options into the controls.
     /// </summary>
-    private void LoadOptions(OpeningOptions e)
+    private void LoadOptions(OpeningOptions options)
     {
         // Changing SelectedIndex raises SelectionChanged, which runs ApplyProfileDefaults, so the
         // lines below must stay after this one so the stored values overwrite those defaults.
         // These casts assume each enum's values run 0, 1, 2 and so on, matching the item order
         // built in the constructor.
-        this.profileBox.SelectedIndex = (int)e.GetProfile();
-        this.modeBox.SelectedIndex = (int)e.GetMode();
+        this.profileBox.SelectedIndex = (int)options.GetProfile();
+        this.modeBox.SelectedIndex = (int)options.GetMode();
         // ToString with a format formats using the current culture, while TryParseNumber reads
         // text back as invariant after turning commas into points.
-        this.widthBox.Text = e.GetWidth().ToString(StringDecoder.Text312());
-        this.heightBox.Text = e.GetHeight().ToString(StringDecoder.Text312());
-        this.thicknessBox.Text = e.GetElevationOffset().ToString(StringDecoder.Text312());
-        this.deductLeftBox.Text = e.GetSillHeight().ToString(StringDecoder.Text312());
-        this.deductRightBox.Text = e.GetMaxWidth().ToString(StringDecoder.Text312());
-        this.useLevelElevationCheckBox.IsChecked = e.GetUseLevelElevation();
-        this.centerOnWallCheckBox.IsChecked = e.GetCenterOnWall();
-        this.minMainBox.Text = e.GetDepth().ToString(StringDecoder.Text135());
-        this.mainMaterialBox.Text = e.GetFamilyName();
-        this.backMaterialBox.Text = e.GetMaterialName();
-        this.pocketMaterialBox.Text = e.GetComments();
-        this.fullMaterialBox.Text = e.GetMark();
+        this.widthBox.Text = options.GetWidth().ToString(StringDecoder.Text312());
+        this.heightBox.Text = options.GetHeight().ToString(StringDecoder.Text312());
+        this.thicknessBox.Text = options.GetElevationOffset().ToString(StringDecoder.Text312());
+        this.deductLeftBox.Text = options.GetSillHeight().ToString(StringDecoder.Text312());
+        this.deductRightBox.Text = options.GetMaxWidth().ToString(StringDecoder.Text312());
+        this.useLevelElevationCheckBox.IsChecked = options.GetUseLevelElevation();
+        this.centerOnWallCheckBox.IsChecked = options.GetCenterOnWall();
+        this.minMainBox.Text = options.GetDepth().ToString(StringDecoder.Text135());
+        this.mainMaterialBox.Text = options.GetFamilyName();
+        this.backMaterialBox.Text = options.GetMaterialName();
+        this.pocketMaterialBox.Text = options.GetComments();
+        this.fullMaterialBox.Text = options.GetMark();
         this.UpdateEnabledState();
     }
 
@@ -379,49 +379,49 @@ internal sealed class SectionDialog : System.Windows.Window
         this.fullMaterialBox.IsEnabled = pockets && this.useLevelElevationCheckBox.IsChecked != true;
     }
 
-    private static string ReadText(System.Windows.Controls.ComboBox e)
+    private static string ReadText(System.Windows.Controls.ComboBox box)
     {
         // Trims the typed text and falls back to Text0 when Text is null.
-        return e.Text?.Trim() ?? StringDecoder.Text0();
+        return box.Text?.Trim() ?? StringDecoder.Text0();
     }
 
     /// <summary>
-    /// Puts the label in column 0 and the control in column 1 of row f. It overwrites the control's
-    /// margin and fixes its height at 32.
+    /// Puts the label in column 0 and the control in column 1 of the given row. It overwrites the
+    /// control's margin and fixes its height at 32.
     /// </summary>
-    private static void AddRow(System.Windows.Controls.Grid e, int f, string g, System.Windows.Controls.Control h)
+    private static void AddRow(System.Windows.Controls.Grid grid, int row, string text, System.Windows.Controls.Control control)
     {
-        var label = new System.Windows.Controls.TextBlock { Text = g, VerticalAlignment = System.Windows.VerticalAlignment.Center, Margin = new System.Windows.Thickness(0, 0, 12, 10), FontWeight = System.Windows.FontWeights.SemiBold };
-        h.Margin = new System.Windows.Thickness(0, 0, 0, 10);
-        h.Height = 32;
-        System.Windows.Controls.Grid.SetRow(label, f);
-        System.Windows.Controls.Grid.SetRow(h, f);
-        System.Windows.Controls.Grid.SetColumn(h, 1);
-        e.Children.Add(label);
-        e.Children.Add(h);
+        var label = new System.Windows.Controls.TextBlock { Text = text, VerticalAlignment = System.Windows.VerticalAlignment.Center, Margin = new System.Windows.Thickness(0, 0, 12, 10), FontWeight = System.Windows.FontWeights.SemiBold };
+        control.Margin = new System.Windows.Thickness(0, 0, 0, 10);
+        control.Height = 32;
+        System.Windows.Controls.Grid.SetRow(label, row);
+        System.Windows.Controls.Grid.SetRow(control, row);
+        System.Windows.Controls.Grid.SetColumn(control, 1);
+        grid.Children.Add(label);
+        grid.Children.Add(control);
     }
 
     /// <summary>
     /// Creates a text box with the given initial text, vertically centred and padded.
     /// </summary>
-    private static System.Windows.Controls.TextBox CreateTextBox(string e)
+    private static System.Windows.Controls.TextBox CreateTextBox(string text)
     {
-        return new System.Windows.Controls.TextBox { Text = e, VerticalContentAlignment = System.Windows.VerticalAlignment.Center, Padding = new System.Windows.Thickness(8, 2, 8, 2) };
+        return new System.Windows.Controls.TextBox { Text = text, VerticalContentAlignment = System.Windows.VerticalAlignment.Center, Padding = new System.Windows.Thickness(8, 2, 8, 2) };
     }
 
     /// <summary>
-    /// When f is true the button gets the teal background and white text used for OK; otherwise it
-    /// is white with black text.
+    /// When primary is true the button gets the teal background and white text used for OK;
+    /// otherwise it is white with black text.
     /// </summary>
-    private static System.Windows.Controls.Button Button(string e, bool f)
+    private static System.Windows.Controls.Button Button(string text, bool primary)
     {
-        var g = new System.Windows.Controls.Button { Content = e, MinWidth = 110, Height = 38, Margin = new System.Windows.Thickness(8, 0, 0, 0) };
-        g.Background = f
+        var button = new System.Windows.Controls.Button { Content = text, MinWidth = 110, Height = 38, Margin = new System.Windows.Thickness(8, 0, 0, 0) };
+        button.Background = primary
             ? new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(20, 126, 158))
             : System.Windows.Media.Brushes.White;
-        g.Foreground = f ? System.Windows.Media.Brushes.White : System.Windows.Media.Brushes.Black;
-        g.BorderBrush = System.Windows.Media.Brushes.Gray;
-        return g;
+        button.Foreground = primary ? System.Windows.Media.Brushes.White : System.Windows.Media.Brushes.Black;
+        button.BorderBrush = System.Windows.Media.Brushes.Gray;
+        return button;
     }
 
     /// <summary>
@@ -429,53 +429,53 @@ internal sealed class SectionDialog : System.Windows.Window
     /// both a comma and a point, such as "1,000.5", becomes "1.000.5" and fails. NumberStyles.Float
     /// allows surrounding whitespace, a sign and an exponent, but not thousands separators.
     /// </summary>
-    private static bool TryParseNumber(System.Windows.Controls.TextBox e, out double f)
+    private static bool TryParseNumber(System.Windows.Controls.TextBox box, out double value)
     {
-        return double.TryParse(e.Text.Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out f);
+        return double.TryParse(box.Text.Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value);
     }
 
-    private static string GetProfileLabel(ItemKind e)
+    private static string GetProfileLabel(ItemKind kind)
     {
         // The default arm labels Returned and any other value.
-        return LocalizedText.Localize(e switch { ItemKind.Unknown => StringDecoder.Text258(), ItemKind.Pending => StringDecoder.Text262(), ItemKind.Shipped => StringDecoder.Text266(), ItemKind.Delivered => StringDecoder.Text270(), _ => StringDecoder.Text274() });
+        return LocalizedText.Localize(kind switch { ItemKind.Unknown => StringDecoder.Text258(), ItemKind.Pending => StringDecoder.Text262(), ItemKind.Shipped => StringDecoder.Text266(), ItemKind.Delivered => StringDecoder.Text270(), _ => StringDecoder.Text274() });
     }
 
-    private static string GetModeLabel(ItemState e)
+    private static string GetModeLabel(ItemState mode)
     {
         // The default arm labels every mode other than Unset and Active.
-        return LocalizedText.Localize(e switch { ItemState.Unset => StringDecoder.Text278(), ItemState.Active => StringDecoder.Text281(), _ => StringDecoder.Text284() });
+        return LocalizedText.Localize(mode switch { ItemState.Unset => StringDecoder.Text278(), ItemState.Active => StringDecoder.Text281(), _ => StringDecoder.Text284() });
     }
 
     /// <summary>
     /// Switching profile reapplies defaults and overwrites any edits the user made to the thickness
     /// and height boxes and to the level-elevation check box.
     /// </summary>
-    private void OnProfileSelectionChanged(object e, System.Windows.Controls.SelectionChangedEventArgs f)
+    private void OnProfileSelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
     {
         this.ApplyProfileDefaults();
     }
 
-    private void OnModeSelectionChanged(object e, System.Windows.Controls.SelectionChangedEventArgs f)
+    private void OnModeSelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
     {
         this.UpdateEnabledState();
     }
 
-    private void OnUseLevelElevationChecked(object e, System.Windows.RoutedEventArgs f)
+    private void OnUseLevelElevationChecked(object sender, System.Windows.RoutedEventArgs e)
     {
         this.UpdateEnabledState();
     }
 
-    private void OnUseLevelElevationUnchecked(object e, System.Windows.RoutedEventArgs f)
+    private void OnUseLevelElevationUnchecked(object sender, System.Windows.RoutedEventArgs e)
     {
         this.UpdateEnabledState();
     }
 
-    private void OnCenterOnWallChecked(object e, System.Windows.RoutedEventArgs f)
+    private void OnCenterOnWallChecked(object sender, System.Windows.RoutedEventArgs e)
     {
         this.UpdateEnabledState();
     }
 
-    private void OnCenterOnWallUnchecked(object e, System.Windows.RoutedEventArgs f)
+    private void OnCenterOnWallUnchecked(object sender, System.Windows.RoutedEventArgs e)
     {
         this.UpdateEnabledState();
     }
@@ -484,7 +484,7 @@ internal sealed class SectionDialog : System.Windows.Window
     /// Closes without setting DialogResult or Result, so ShowDialog returns false and Result stays
     /// null.
     /// </summary>
-    private void OnCancelClick(object e, System.Windows.RoutedEventArgs f)
+    private void OnCancelClick(object sender, System.Windows.RoutedEventArgs e)
     {
         this.Close();
     }
