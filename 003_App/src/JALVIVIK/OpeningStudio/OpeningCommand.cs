@@ -142,10 +142,10 @@ public sealed class OpeningCommand : Autodesk.Revit.UI.IExternalCommand
 		{
 			if (document.GetElement(r.ElementId) is Autodesk.Revit.DB.Wall)
 			{
-				Autodesk.Revit.DB.PlanarFace obj = document.GetElement(r.ElementId).GetGeometryObjectFromReference(r) as Autodesk.Revit.DB.PlanarFace;
-				if (obj != null)
+				Autodesk.Revit.DB.PlanarFace face = document.GetElement(r.ElementId).GetGeometryObjectFromReference(r) as Autodesk.Revit.DB.PlanarFace;
+				if (face != null)
 				{
-					return System.Math.Abs(obj.FaceNormal.Z) < 0.01;
+					return System.Math.Abs(face.FaceNormal.Z) < 0.01;
 				}
 			}
 			return false;
