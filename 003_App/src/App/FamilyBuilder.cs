@@ -100,12 +100,12 @@ namespace App
             SketchPlane plane = SketchPlane.Create(doc, Plane.CreateByNormalAndOrigin(XYZ.BasisY, new XYZ(0, start, 0)));
             // Two side posts rise from the base to where the head begins, but never less than the
             // piece thickness.
-            Extrude(doc, plane, Rectangle(-width / 2, -width / 2 + outer, 0, Math.Max(outer, side), start), depth, specification.GetFamilyName());
-            Extrude(doc, plane, Rectangle(width / 2 - outer, width / 2, 0, Math.Max(outer, side), start), depth, specification.GetFamilyName());
-            Extrude(doc, plane, Rectangle(-width / 2 + outer, width / 2 - outer, 0, outer, start), depth, specification.GetComments());
+            Extrude(doc, plane, Rectangle(-width / 2, -width / 2 + outer, 0, Math.Max(outer, side), start), depth, specification.GetPostMaterial());
+            Extrude(doc, plane, Rectangle(width / 2 - outer, width / 2, 0, Math.Max(outer, side), start), depth, specification.GetPostMaterial());
+            Extrude(doc, plane, Rectangle(-width / 2 + outer, width / 2 - outer, 0, outer, start), depth, specification.GetSillMaterial());
             // An Unset head is a flat strip at the top; other modes use a curved band from Arched.
-            if (specification.GetMode() == ItemState.Unset) Extrude(doc, plane, Rectangle(-width / 2 + outer, width / 2 - outer, height - outer, height, start), depth, specification.GetMaterialName());
-            else Extrude(doc, plane, Arched(width, height, transition, outer, start), depth, specification.GetMaterialName());
+            if (specification.GetMode() == ItemState.Unset) Extrude(doc, plane, Rectangle(-width / 2 + outer, width / 2 - outer, height - outer, height, start), depth, specification.GetHeadMaterial());
+            else Extrude(doc, plane, Arched(width, height, transition, outer, start), depth, specification.GetHeadMaterial());
             if (!specification.GetUseLevelElevation())
             {
                 // The front reveal is a solid copy of the opening profile on the +Y face. It is at
@@ -115,7 +115,7 @@ namespace App
                 CurveArrArray profile = new();
                 profile.Append(Profile(specification, depth / 2 - trim));
                 Extrusion reveal = doc.FamilyCreate.NewExtrusion(true, profile, front, trim);
-                SetMaterial(doc, reveal, specification.GetMark());
+                SetMaterial(doc, reveal, specification.GetRevealMaterial());
             }
         }
 

@@ -37,13 +37,13 @@ namespace App
 
 		private double depth = 10.0;
 
-		private string familyName = StringDecoder.Text0();
+		private string postMaterial = StringDecoder.Text0();
 
-		private string materialName = StringDecoder.Text0();
+		private string headMaterial = StringDecoder.Text0();
 
-		private string comments = StringDecoder.Text0();
+		private string sillMaterial = StringDecoder.Text0();
 
-		private string mark = StringDecoder.Text0();
+		private string revealMaterial = StringDecoder.Text0();
 
 		private bool flipSide;
 
@@ -151,44 +151,44 @@ namespace App
 			depth = value;
 		}
 
-		internal string GetFamilyName()
+		internal string GetPostMaterial()
 		{
-			return familyName;
+			return postMaterial;
 		}
 
-		internal void SetFamilyName(string value)
+		internal void SetPostMaterial(string value)
 		{
-			familyName = value;
+			postMaterial = value;
 		}
 
-		internal string GetMaterialName()
+		internal string GetHeadMaterial()
 		{
-			return materialName;
+			return headMaterial;
 		}
 
-		internal void SetMaterialName(string value)
+		internal void SetHeadMaterial(string value)
 		{
-			materialName = value;
+			headMaterial = value;
 		}
 
-		internal string GetComments()
+		internal string GetSillMaterial()
 		{
-			return comments;
+			return sillMaterial;
 		}
 
-		internal void SetComments(string value)
+		internal void SetSillMaterial(string value)
 		{
-			comments = value;
+			sillMaterial = value;
 		}
 
-		internal string GetMark()
+		internal string GetRevealMaterial()
 		{
-			return mark;
+			return revealMaterial;
 		}
 
-		internal void SetMark(string value)
+		internal void SetRevealMaterial(string value)
 		{
-			mark = value;
+			revealMaterial = value;
 		}
 
 		internal bool GetFlipSide()
@@ -219,7 +219,7 @@ namespace App
 		/// </summary>
 		internal string ToSummary()
 		{
-			return $"{GetMode()}" + StringDecoder.Text139() + $"{Math.Round(GetWidth())}" + StringDecoder.Text139() + $"{Math.Round(GetHeight())}" + StringDecoder.Text139() + $"{Math.Round(GetSillHeight())}" + StringDecoder.Text139() + $"{Math.Round(GetMaxWidth())}" + StringDecoder.Text139() + $"{((GetUseLevelElevation() ? 1 : 0))}" + StringDecoder.Text139() + $"{((GetCenterOnWall() ? 1 : 0))}" + StringDecoder.Text139() + $"{Math.Round(GetDepth())}" + StringDecoder.Text139() + $"{GetFamilyName()}" + StringDecoder.Text139() + $"{GetMaterialName()}" + StringDecoder.Text139() + $"{GetComments()}" + StringDecoder.Text139() + $"{GetMark()}";
+			return $"{GetMode()}" + StringDecoder.Text139() + $"{Math.Round(GetWidth())}" + StringDecoder.Text139() + $"{Math.Round(GetHeight())}" + StringDecoder.Text139() + $"{Math.Round(GetSillHeight())}" + StringDecoder.Text139() + $"{Math.Round(GetMaxWidth())}" + StringDecoder.Text139() + $"{((GetUseLevelElevation() ? 1 : 0))}" + StringDecoder.Text139() + $"{((GetCenterOnWall() ? 1 : 0))}" + StringDecoder.Text139() + $"{Math.Round(GetDepth())}" + StringDecoder.Text139() + $"{GetPostMaterial()}" + StringDecoder.Text139() + $"{GetHeadMaterial()}" + StringDecoder.Text139() + $"{GetSillMaterial()}" + StringDecoder.Text139() + $"{GetRevealMaterial()}";
 		}
 	}
 }

@@ -273,10 +273,10 @@ internal sealed class SectionDialog : System.Windows.Window
         options.SetUseLevelElevation(this.useLevelElevationCheckBox.IsChecked == true);
         options.SetCenterOnWall(this.centerOnWallCheckBox.IsChecked == true);
         options.SetDepth(minMain);
-        options.SetFamilyName(main);
-        options.SetMaterialName(back);
-        options.SetComments(pocket);
-        options.SetMark(full);
+        options.SetPostMaterial(main);
+        options.SetHeadMaterial(back);
+        options.SetSillMaterial(pocket);
+        options.SetRevealMaterial(full);
         this.Result = options;
 
         // Setting DialogResult requires the window to have been opened with ShowDialog; WPF throws
@@ -350,10 +350,10 @@ internal sealed class SectionDialog : System.Windows.Window
         this.useLevelElevationCheckBox.IsChecked = options.GetUseLevelElevation();
         this.centerOnWallCheckBox.IsChecked = options.GetCenterOnWall();
         this.minMainBox.Text = options.GetDepth().ToString(StringDecoder.Text135());
-        this.mainMaterialBox.Text = options.GetFamilyName();
-        this.backMaterialBox.Text = options.GetMaterialName();
-        this.pocketMaterialBox.Text = options.GetComments();
-        this.fullMaterialBox.Text = options.GetMark();
+        this.mainMaterialBox.Text = options.GetPostMaterial();
+        this.backMaterialBox.Text = options.GetHeadMaterial();
+        this.pocketMaterialBox.Text = options.GetSillMaterial();
+        this.fullMaterialBox.Text = options.GetRevealMaterial();
         this.UpdateEnabledState();
     }
 

@@ -162,7 +162,7 @@ namespace JALVIVIK.OpeningStudio
             // Numbers use invariant formatting, and text fields are URI-escaped so an embedded
             // semicolon becomes %3B and cannot split the record. The field positions must match
             // the indexes in ReadSpecification.
-            parameter.Set($"CPOS1;{specification.GetProfile()};{specification.GetMode()};{Formatted(specification.GetWidth())};{Formatted(specification.GetHeight())};{Formatted(specification.GetElevationOffset())};{Formatted(specification.GetSillHeight())};{Formatted(specification.GetMaxWidth())};{specification.GetUseLevelElevation()};{specification.GetCenterOnWall()};{Formatted(specification.GetDepth())};{Encoded(specification.GetFamilyName())};{Encoded(specification.GetMaterialName())};{Encoded(specification.GetComments())};{Encoded(specification.GetMark())}");
+            parameter.Set($"CPOS1;{specification.GetProfile()};{specification.GetMode()};{Formatted(specification.GetWidth())};{Formatted(specification.GetHeight())};{Formatted(specification.GetElevationOffset())};{Formatted(specification.GetSillHeight())};{Formatted(specification.GetMaxWidth())};{specification.GetUseLevelElevation()};{specification.GetCenterOnWall()};{Formatted(specification.GetDepth())};{Encoded(specification.GetPostMaterial())};{Encoded(specification.GetHeadMaterial())};{Encoded(specification.GetSillMaterial())};{Encoded(specification.GetRevealMaterial())}");
         }
 
         /// <summary>
@@ -190,16 +190,16 @@ namespace JALVIVIK.OpeningStudio
                     current.SetUseLevelElevation(Bool(v[8]));
                     current.SetCenterOnWall(Bool(v[9]));
                     current.SetDepth(Number(v[10]));
-                    current.SetFamilyName(Decoded(v[11]));
-                    current.SetMaterialName(Decoded(v[12]));
-                    current.SetComments(Decoded(v[13]));
-                    current.SetMark(Decoded(v[14]));
+                    current.SetPostMaterial(Decoded(v[11]));
+                    current.SetHeadMaterial(Decoded(v[12]));
+                    current.SetSillMaterial(Decoded(v[13]));
+                    current.SetRevealMaterial(Decoded(v[14]));
                     return current;
                 }
             }
 
-            // This record has only nine fields, so depth, centering, names, material, comments and
-            // mark keep their defaults.
+            // This record has only nine fields, so depth, centering and the four materials keep
+            // their defaults.
             if (mark?.StartsWith("OpeningStudio;") == true)
             {
                 string[] v = mark.Split(';');
