@@ -171,49 +171,49 @@ namespace JALVIVIK.OpeningStudio
         /// </summary>
         private static OpeningOptions ReadSpecification(FamilyInstance instance)
         {
-            string mark = instance.get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS)?.AsString();
-            if (mark?.StartsWith("CPOS1;") == true)
+            string record = instance.get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS)?.AsString();
+            if (record?.StartsWith("CPOS1;") == true)
             {
-                string[] v = mark.Split(';');
+                string[] fields = record.Split(';');
                 // At least 15 fields and two valid enum names are needed; otherwise the code goes
                 // on to the next format.
-                if (v.Length >= 15 && Enum.TryParse(v[1], out ItemKind shape) && Enum.TryParse(v[2], out ItemState jamb))
+                if (fields.Length >= 15 && Enum.TryParse(fields[1], out ItemKind shape) && Enum.TryParse(fields[2], out ItemState mode))
                 {
                     OpeningOptions current = new();
                     current.SetProfile(shape);
-                    current.SetMode(jamb);
-                    current.SetWidth(Number(v[3]));
-                    current.SetHeight(Number(v[4]));
-                    current.SetElevationOffset(Number(v[5]));
-                    current.SetSillHeight(Number(v[6]));
-                    current.SetMaxWidth(Number(v[7]));
-                    current.SetUseLevelElevation(Bool(v[8]));
-                    current.SetCenterOnWall(Bool(v[9]));
-                    current.SetDepth(Number(v[10]));
-                    current.SetPostMaterial(Decoded(v[11]));
-                    current.SetHeadMaterial(Decoded(v[12]));
-                    current.SetSillMaterial(Decoded(v[13]));
-                    current.SetRevealMaterial(Decoded(v[14]));
+                    current.SetMode(mode);
+                    current.SetWidth(Number(fields[3]));
+                    current.SetHeight(Number(fields[4]));
+                    current.SetElevationOffset(Number(fields[5]));
+                    current.SetSillHeight(Number(fields[6]));
+                    current.SetMaxWidth(Number(fields[7]));
+                    current.SetUseLevelElevation(Bool(fields[8]));
+                    current.SetCenterOnWall(Bool(fields[9]));
+                    current.SetDepth(Number(fields[10]));
+                    current.SetPostMaterial(Decoded(fields[11]));
+                    current.SetHeadMaterial(Decoded(fields[12]));
+                    current.SetSillMaterial(Decoded(fields[13]));
+                    current.SetRevealMaterial(Decoded(fields[14]));
                     return current;
                 }
             }
 
             // This record has only nine fields, so depth, centering and the four materials keep
             // their defaults.
-            if (mark?.StartsWith("OpeningStudio;") == true)
+            if (record?.StartsWith("OpeningStudio;") == true)
             {
-                string[] v = mark.Split(';');
-                if (v.Length >= 9 && Enum.TryParse(v[1], out ItemKind shape) && Enum.TryParse(v[2], out ItemState jamb))
+                string[] fields = record.Split(';');
+                if (fields.Length >= 9 && Enum.TryParse(fields[1], out ItemKind shape) && Enum.TryParse(fields[2], out ItemState mode))
                 {
                     OpeningOptions current = new();
                     current.SetProfile(shape);
-                    current.SetMode(jamb);
-                    current.SetWidth(Number(v[3]));
-                    current.SetHeight(Number(v[4]));
-                    current.SetElevationOffset(Number(v[5]));
-                    current.SetSillHeight(Number(v[6]));
-                    current.SetMaxWidth(Number(v[7]));
-                    current.SetUseLevelElevation(Bool(v[8]));
+                    current.SetMode(mode);
+                    current.SetWidth(Number(fields[3]));
+                    current.SetHeight(Number(fields[4]));
+                    current.SetElevationOffset(Number(fields[5]));
+                    current.SetSillHeight(Number(fields[6]));
+                    current.SetMaxWidth(Number(fields[7]));
+                    current.SetUseLevelElevation(Bool(fields[8]));
                     return current;
                 }
             }
@@ -223,9 +223,9 @@ namespace JALVIVIK.OpeningStudio
             string[] parts = instance.Symbol.FamilyName.Split('_');
             // Names with fewer than nine underscore parts, or without a mode name in part 2, give
             // default options.
-            if (parts.Length < 9 || !Enum.TryParse(parts[2], out ItemState legacyJamb)) return new OpeningOptions();
+            if (parts.Length < 9 || !Enum.TryParse(parts[2], out ItemState legacyMode)) return new OpeningOptions();
             OpeningOptions legacy = new();
-            legacy.SetMode(legacyJamb);
+            legacy.SetMode(legacyMode);
             legacy.SetWidth(Number(parts[3]));
             legacy.SetHeight(Number(parts[4]));
             legacy.SetSillHeight(Number(parts[5]));
