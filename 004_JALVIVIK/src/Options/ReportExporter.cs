@@ -19,8 +19,8 @@ namespace Options
         {
             // The same columns list sets both the header order and the keys of every record, so
             // headers and record values stay aligned.
-            List<JALVIVIK.Quantify.XlsxExporter.XlsxColumn> columns = JALVIVIK.Quantify.XlsxExporter.A(parameterChoices);
-            string[] headers = new[] { App.Resources.StringTable.CachedString661(), App.Resources.StringTable.CachedString662(), App.Resources.StringTable.CachedString579(), App.Resources.StringTable.CachedString582(), App.Resources.StringTable.CachedString482(), App.Resources.StringTable.CachedString585(), App.Resources.StringTable.CachedString663(), App.Resources.StringTable.CachedString588(), App.Resources.StringTable.CachedString591() }.Concat(columns.Select(column => column.B())).ToArray();
+            List<JALVIVIK.Quantify.XlsxExporter.XlsxColumn> columns = JALVIVIK.Quantify.XlsxExporter.Columns(parameterChoices);
+            string[] headers = new[] { App.Resources.StringTable.CachedString661(), App.Resources.StringTable.CachedString662(), App.Resources.StringTable.CachedString579(), App.Resources.StringTable.CachedString582(), App.Resources.StringTable.CachedString482(), App.Resources.StringTable.CachedString585(), App.Resources.StringTable.CachedString663(), App.Resources.StringTable.CachedString588(), App.Resources.StringTable.CachedString591() }.Concat(columns.Select(column => column.Header())).ToArray();
             KeyedRow<string, Dictionary<string, object>>[] records = rows.Select(row =>
             {
                 Dictionary<string, object> values = new Dictionary<string, object>
@@ -40,7 +40,7 @@ namespace Options
                     // Parameter values are written after the fixed fields, so a column key equal
                     // to a fixed label overwrites that field. An element without the parameter
                     // gets the Text3 value instead of throwing.
-                    values[column.B()] = row.Parameters.GetValueOrDefault(column.a(), App.Resources.StringTable.Text3());
+                    values[column.Header()] = row.Parameters.GetValueOrDefault(column.Key(), App.Resources.StringTable.Text3());
                 }
                 return new KeyedRow<string, Dictionary<string, object>>(row.UniqueId, values);
             }).ToArray();

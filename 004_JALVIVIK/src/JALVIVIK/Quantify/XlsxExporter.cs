@@ -18,7 +18,8 @@ namespace JALVIVIK.Quantify;
 public static class XlsxExporter
 {
     /// <summary>
-    /// One parameter column: B() is its header and JSON key, a() the key into QuantRow.Parameters.
+    /// One parameter column: Header() is its header and JSON key, Key() the key into
+    /// QuantRow.Parameters.
     /// </summary>
     public sealed class XlsxColumn
     {
@@ -27,9 +28,9 @@ public static class XlsxExporter
 
         internal XlsxColumn(string header, string key) { this.header = header; this.key = key; }
 
-        public string B() => header;
+        public string Header() => header;
 
-        public string a() => key;
+        public string Key() => key;
     }
 
     private static readonly XNamespace Main = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
@@ -43,7 +44,7 @@ public static class XlsxExporter
     /// <summary>
     /// The columns of the ticked parameters, in list order; unticked parameters get none.
     /// </summary>
-    public static List<XlsxColumn> A(IEnumerable<ParameterChoice> parameterChoices) => parameterChoices.Where(p => p.Selected).Select(p => new XlsxColumn(p.Name, p.Key)).ToList();
+    public static List<XlsxColumn> Columns(IEnumerable<ParameterChoice> parameterChoices) => parameterChoices.Where(p => p.Selected).Select(p => new XlsxColumn(p.Name, p.Key)).ToList();
 
     /// <summary>
     /// Replaces the file at path with a workbook of the rows. Parameters an element lacks are
@@ -51,7 +52,7 @@ public static class XlsxExporter
     /// </summary>
     public static void Write(string path, IEnumerable<QuantRow> rows, IEnumerable<ParameterChoice> parameters, string option)
     {
-        List<XlsxColumn> columns = A(parameters);
+        List<XlsxColumn> columns = Columns(parameters);
         List<string> strings = [];
         Dictionary<string, int> stringIndex = new(StringComparer.Ordinal);
         // Text cells point into the shared-strings list; each distinct text is stored once.
@@ -63,7 +64,7 @@ public static class XlsxExporter
         // Style 1 is the currency format of the price and total cells.
         XElement Number(string reference, double value, bool money = false) => new(Main + "c", new XAttribute("r", reference), money ? new XAttribute("s", 1) : null, new XElement(Main + "v", value.ToString("R", CultureInfo.InvariantCulture)));
 
-        string[] headers = [nameof(QuantRow.UniqueId), StringTable.CachedString661(), StringTable.CachedString662(), StringTable.CachedString579(), StringTable.CachedString582(), StringTable.CachedString482(), StringTable.CachedString585(), StringTable.CachedString663(), StringTable.CachedString588(), StringTable.CachedString591(), .. Business, .. columns.Select(column => column.B())];
+        string[] headers = [nameof(QuantRow.UniqueId), StringTable.CachedString661(), StringTable.CachedString662(), StringTable.CachedString579(), StringTable.CachedString582(), StringTable.CachedString482(), StringTable.CachedString585(), StringTable.CachedString663(), StringTable.CachedString588(), StringTable.CachedString591(), .. Business, .. columns.Select(column => column.Header())];
         XElement sheetData = new(Main + "sheetData", new XElement(Main + "row", new XAttribute("r", 1), headers.Select((header, i) => Text(Reference(i, 1), header))));
         int line = 1;
         foreach (QuantRow row in rows)
@@ -79,7 +80,7 @@ public static class XlsxExporter
                 Number(Reference(18, line), row.Total, true),
             ];
             for (int i = 0; i < columns.Count; i++)
-                cells.Add(Text(Reference(19 + i, line), row.Parameters.GetValueOrDefault(columns[i].a(), StringTable.Text3())));
+                cells.Add(Text(Reference(19 + i, line), row.Parameters.GetValueOrDefault(columns[i].Key(), StringTable.Text3())));
             sheetData.Add(new XElement(Main + "row", new XAttribute("r", line), cells));
         }
 
