@@ -21,7 +21,7 @@ namespace Options
             // headers and record values stay aligned.
             List<JALVIVIK.Quantify.XlsxExporter.XlsxColumn> columns = JALVIVIK.Quantify.XlsxExporter.Columns(parameterChoices);
             string[] headers = new[] { App.Resources.StringTable.CachedString661(), App.Resources.StringTable.CachedString662(), App.Resources.StringTable.CachedString579(), App.Resources.StringTable.CachedString582(), App.Resources.StringTable.CachedString482(), App.Resources.StringTable.CachedString585(), App.Resources.StringTable.CachedString663(), App.Resources.StringTable.CachedString588(), App.Resources.StringTable.CachedString591() }.Concat(columns.Select(column => column.Header())).ToArray();
-            KeyedRow<string, Dictionary<string, object>>[] records = rows.Select(row =>
+            KeyValuePair<string, Dictionary<string, object>>[] records = rows.Select(row =>
             {
                 Dictionary<string, object> values = new Dictionary<string, object>
                 {
@@ -42,11 +42,11 @@ namespace Options
                     // gets the Text3 value instead of throwing.
                     values[column.Header()] = row.Parameters.GetValueOrDefault(column.Key(), App.Resources.StringTable.Text3());
                 }
-                return new KeyedRow<string, Dictionary<string, object>>(row.UniqueId, values);
+                return new KeyValuePair<string, Dictionary<string, object>>(row.UniqueId, values);
             }).ToArray();
             // The timestamp is UTC, so reports made on machines in different time zones share one
             // time base.
-            ExportEnvelope<string, int, string, DateTime, string[], KeyedRow<string, Dictionary<string, object>>[]> envelope = new ExportEnvelope<string, int, string, DateTime, string[], KeyedRow<string, Dictionary<string, object>>[]>(App.Resources.StringTable.CachedString664(), 1, title, DateTime.UtcNow, headers, records);
+            ExportEnvelope<string, int, string, DateTime, string[], KeyValuePair<string, Dictionary<string, object>>[]> envelope = new ExportEnvelope<string, int, string, DateTime, string[], KeyValuePair<string, Dictionary<string, object>>[]>(App.Resources.StringTable.CachedString664(), 1, title, DateTime.UtcNow, headers, records);
             string tempPath = outputPath + App.Resources.StringTable.CachedString665();
             try
             {
