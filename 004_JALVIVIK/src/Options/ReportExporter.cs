@@ -46,7 +46,7 @@ namespace Options
             }).ToArray();
             // The timestamp is UTC, so reports made on machines in different time zones share one
             // time base.
-            ExportEnvelope<string, int, string, DateTime, string[], KeyValuePair<string, Dictionary<string, object>>[]> envelope = new ExportEnvelope<string, int, string, DateTime, string[], KeyValuePair<string, Dictionary<string, object>>[]>(App.Resources.StringTable.CachedString664(), 1, title, DateTime.UtcNow, headers, records);
+            var envelope = new { Format = App.Resources.StringTable.CachedString664(), Version = 1, Title = title, CreatedUtc = DateTime.UtcNow, Headers = headers, Rows = records };
             string tempPath = outputPath + App.Resources.StringTable.CachedString665();
             try
             {
