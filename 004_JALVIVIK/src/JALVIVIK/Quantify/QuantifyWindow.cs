@@ -120,7 +120,7 @@ public sealed class QuantifyWindow : Window
     /// Primary buttons invert the colors, using accent fill with white text; the caption doubles as
     /// the tooltip.
     /// </summary>
-    private Button Btn(string text, RoutedEventHandler h, bool primary = false) { Button b = new() { Content = text, Margin = new Thickness(0, 3, 6, 3), Padding = new Thickness(10, 7, 10, 7), Background = primary ? accentBrush : Brushes.White, Foreground = primary ? Brushes.White : darkBrush, BorderBrush = accentBrush, ToolTip = text }; b.Click += h; return b; }
+    private Button Btn(string text, RoutedEventHandler click, bool primary = false) { Button b = new() { Content = text, Margin = new Thickness(0, 3, 6, 3), Padding = new Thickness(10, 7, 10, 7), Background = primary ? accentBrush : Brushes.White, Foreground = primary ? Brushes.White : darkBrush, BorderBrush = accentBrush, ToolTip = text }; b.Click += click; return b; }
     /// <summary>
     /// Builds a list item template in code: a checkbox bound to checkedPath, a label bound to
     /// namePath, and an optional count bound to countPath.
@@ -165,8 +165,8 @@ public sealed class QuantifyWindow : Window
     /// the current parameter list. A null old means no earlier data is supplied.
     /// </summary>
     private void RefreshRows(IReadOnlyDictionary<string, BusinessData>? old = null) { quantRows.Clear(); editedRows.Clear(); foreach (QuantRow r in DataService.Rows(uiDocument.Document, Elements(), parameters, old)) { r.PropertyChanged += (_, _) => editedRows.Add(r.UniqueId); quantRows.Add(r); } Status(From($"{quantRows.Count}{StringTable.CachedString632()}", $"{quantRows.Count}{StringTable.CachedString633()}", $"{quantRows.Count}{StringTable.CachedString634()}")); }
-    private void SelectAllCategories(bool v) { foreach (CategoryChoice c in categories) c.Selected = v; }
-    private void SelectAllParameters(bool v) { foreach (ParameterChoice p in parameters) p.Selected = v; }
+    private void SelectAllCategories(bool selected) { foreach (CategoryChoice c in categories) c.Selected = selected; }
+    private void SelectAllParameters(bool selected) { foreach (ParameterChoice p in parameters) p.Selected = selected; }
     private void LoadProfiles()
     {
         // Replaces ItemsSource with a fresh load, so a preset saved a moment ago appears in the
