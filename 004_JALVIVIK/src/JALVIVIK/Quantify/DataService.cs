@@ -160,7 +160,7 @@ public static partial class DataService
         try { if (p.IsShared) return StringTable.CachedString473() + p.GUID.ToString(StringTable.CachedString474()); } catch { }
         // Built-in parameters have negative ids, so they get a different prefix from project
         // parameters with positive ids.
-        if (p.Definition is InternalDefinition id) { long value = id.Id.Value; return (value < 0 ? StringTable.CachedString476() : StringTable.CachedString475()) + value; }
+        if (p.Definition is InternalDefinition definition) { long value = definition.Id.Value; return (value < 0 ? StringTable.CachedString476() : StringTable.CachedString475()) + value; }
         return StringTable.CachedString477() + p.Definition?.Name;
     }
 
