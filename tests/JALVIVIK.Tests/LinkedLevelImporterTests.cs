@@ -175,27 +175,27 @@ public class LinkedLevelImporterTests
     {
         try
         {
-            LanguageSettings.SaveChoices(Level2.Full, Mode.Auto);
-            LanguageSettings.SaveChoices(Level2.Low, Mode.On);
+            LanguageSettings.SaveChoices(InterfaceLanguage.Full, Mode.Auto);
+            LanguageSettings.SaveChoices(InterfaceLanguage.Low, Mode.On);
             Assert.Equal("Low On", Loaded());
             Assert.Equal(StringPool.GetString54(), LanguageSettings.CurrentLanguageCode());
             Assert.Equal("a", Translator.SelectVariant("a", "b", "c"));
             Assert.Equal(StringPool.GetString127(), Translator.TranslateCaseInsensitive(StringPool.GetString126().ToUpperInvariant()));
             Assert.Equal(Mode.On, UnitFormatter.GetLengthUnit(null));
 
-            LanguageSettings.SaveChoices(Level2.Full, Mode.Auto);
+            LanguageSettings.SaveChoices(InterfaceLanguage.Full, Mode.Auto);
             Assert.Equal("c", Translator.SelectVariant("a", "b", "c"));
             Assert.Equal(StringPool.GetString158(), Translator.TranslateOrdinal(StringPool.GetString157()));
             Assert.Equal(StringPool.GetString437(), UnitFormatter.GetUnitSymbol(null));
 
-            LanguageSettings.SaveChoices(Level2.Medium, Mode.Off);
+            LanguageSettings.SaveChoices(InterfaceLanguage.Medium, Mode.Off);
             Assert.Equal("Medium Off", Loaded());
             Assert.Equal(StringPool.GetString37(), LanguageSettings.CurrentLanguageCode());
             Assert.Equal("b", Translator.SelectVariant("a", "b", "c"));
         }
         finally
         {
-            LanguageSettings.SaveChoices(Level2.None, Mode.Off);
+            LanguageSettings.SaveChoices(InterfaceLanguage.None, Mode.Off);
         }
     }
 
@@ -208,12 +208,12 @@ public class LinkedLevelImporterTests
         Assert.Equal(Mode.Auto, UnitFormatter.GetLengthUnit(doc));
         try
         {
-            LanguageSettings.SaveChoices(Level2.None, Mode.On);
+            LanguageSettings.SaveChoices(InterfaceLanguage.None, Mode.On);
             Assert.Equal(Mode.On, UnitFormatter.GetLengthUnit(doc));
         }
         finally
         {
-            LanguageSettings.SaveChoices(Level2.None, Mode.Off);
+            LanguageSettings.SaveChoices(InterfaceLanguage.None, Mode.Off);
         }
     }
 

@@ -20,7 +20,7 @@ internal static class LanguageSettings
         StringPool.GetString68());
     private static readonly string LanguageFile = Path.Combine(StateDirectory, StringPool.GetString113());
 
-    internal static Level2 LanguageChoice { get; private set; } = Level2.None;
+    internal static InterfaceLanguage LanguageChoice { get; private set; } = InterfaceLanguage.None;
 
     internal static Mode ChannelChoice { get; private set; } = Mode.Off;
 
@@ -31,17 +31,17 @@ internal static class LanguageSettings
     /// </summary>
     internal static string CurrentLanguageCode()
     {
-        if (LanguageChoice == Level2.Low)
+        if (LanguageChoice == InterfaceLanguage.Low)
         {
             return StringPool.GetString54();
         }
 
-        if (LanguageChoice == Level2.Full)
+        if (LanguageChoice == InterfaceLanguage.Full)
         {
             return StringPool.GetString70();
         }
 
-        if (LanguageChoice == Level2.Medium)
+        if (LanguageChoice == InterfaceLanguage.Medium)
         {
             return StringPool.GetString37();
         }
@@ -55,7 +55,7 @@ internal static class LanguageSettings
         return language;
     }
 
-    internal static void SaveChoices(Level2 language, Mode channel)
+    internal static void SaveChoices(InterfaceLanguage language, Mode channel)
     {
         LanguageChoice = language;
         ChannelChoice = channel;
@@ -94,7 +94,7 @@ internal static class LanguageSettings
                 }
 
                 if (parts[0].Equals(StringPool.GetString116(), StringComparison.OrdinalIgnoreCase)
-                    && Enum.TryParse(parts[1], out Level2 language))
+                    && Enum.TryParse(parts[1], out InterfaceLanguage language))
                 {
                     LanguageChoice = language;
                 }

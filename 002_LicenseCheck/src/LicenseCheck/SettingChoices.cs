@@ -3,7 +3,7 @@
  */
 namespace LicenseCheck
 {
-    internal enum Level2 : int
+    internal enum InterfaceLanguage : int
     {
         None = 0,
         Low = 1,

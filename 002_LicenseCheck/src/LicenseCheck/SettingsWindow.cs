@@ -31,12 +31,12 @@ internal SettingsWindow()
         panel.Children.Add(new TextBlock{Text=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString122()),FontWeight=FontWeights.SemiBold});
 
         var systemCombo=new ComboBox{Margin=new Thickness(0,5,0,15),Height=30,SelectedValuePath=Localization.StringPool.GetString448()};
-        systemCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString129()),Tag=Level2.None});
-        systemCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString133()),Tag=Level2.Low});
-        systemCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString136()),Tag=Level2.Medium});
-        systemCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString139()),Tag=Level2.Full});
+        systemCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString129()),Tag=InterfaceLanguage.None});
+        systemCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString133()),Tag=InterfaceLanguage.Low});
+        systemCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString136()),Tag=InterfaceLanguage.Medium});
+        systemCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString139()),Tag=InterfaceLanguage.Full});
         // SelectedValue is matched against each item through the GetString448 path. A stored value
-        // that matches no item leaves nothing selected, and Save then stores Level2.None.
+        // that matches no item leaves nothing selected, and Save then stores InterfaceLanguage.None.
         systemCombo.SelectedValue=LanguageSettings.LanguageChoice;
         panel.Children.Add(systemCombo);
 
@@ -56,7 +56,7 @@ internal SettingsWindow()
         var _save=new Button{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString153()),MinWidth=100,Padding=new Thickness(10,6,10,6)};
         _save.Click+=(_,__)=>
         {
-            LanguageSettings.SaveChoices((Level2)(systemCombo.SelectedValue??Level2.None),(Mode)(unitCombo.SelectedValue??Mode.Off));
+            LanguageSettings.SaveChoices((InterfaceLanguage)(systemCombo.SelectedValue??InterfaceLanguage.None),(Mode)(unitCombo.SelectedValue??Mode.Off));
             MessageBox.Show(Translator.TranslateCaseInsensitive(Localization.StringPool.GetString159()),Localization.StringPool.GetString68());
             // DialogResult can be set only on a window opened with ShowDialog, as
             // ProductSettingsCommand does. Setting it makes ShowDialog return true.
