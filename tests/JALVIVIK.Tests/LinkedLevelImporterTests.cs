@@ -162,7 +162,7 @@ public class LinkedLevelImporterTests
         {
             var settings = context.LoadFromAssemblyPath(typeof(LanguageSettings).Assembly.Location).GetType(typeof(LanguageSettings).FullName!)!;
             object? Read(string name) => settings.GetProperty(name, BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null);
-            return Read(nameof(LanguageSettings.LanguageChoice)) + " " + Read(nameof(LanguageSettings.ChannelChoice));
+            return Read(nameof(LanguageSettings.LanguageChoice)) + " " + Read(nameof(LanguageSettings.UnitChoice));
         }
         finally
         {

@@ -1,5 +1,5 @@
 /*
- * Holds the user's interface-language and channel choices, both in memory and in a small key=value
+ * Holds the user's interface-language and unit choices, both in memory and in a small key=value
  * file under the roaming application-data folder. The static constructor loads that file once, on
  * first use of the class. SaveChoices updates both properties and rewrites the file.
  * CurrentLanguageCode turns the stored choice into one of three codes, falling back to the UI
@@ -22,7 +22,7 @@ internal static class LanguageSettings
 
     internal static InterfaceLanguage LanguageChoice { get; private set; } = InterfaceLanguage.None;
 
-    internal static Mode ChannelChoice { get; private set; } = Mode.Off;
+    internal static Mode UnitChoice { get; private set; } = Mode.Off;
 
     /// <summary>
     /// Low, Full and Medium map to fixed codes. Any other choice, including None, uses the UI
@@ -55,15 +55,15 @@ internal static class LanguageSettings
         return language;
     }
 
-    internal static void SaveChoices(InterfaceLanguage language, Mode channel)
+    internal static void SaveChoices(InterfaceLanguage language, Mode units)
     {
         LanguageChoice = language;
-        ChannelChoice = channel;
+        UnitChoice = units;
         Directory.CreateDirectory(StateDirectory);
         // Writes enum names, which LoadSavedLanguage parses back with Enum.TryParse. The write
         // prefixes and the read keys come from different pool entries, so they must stay
         // consistent for saved choices to load.
-        File.WriteAllLines(LanguageFile, new[] { StringPool.GetString114() + language.ToString(), StringPool.GetString115() + channel.ToString() });
+        File.WriteAllLines(LanguageFile, new[] { StringPool.GetString114() + language.ToString(), StringPool.GetString115() + units.ToString() });
     }
 
     static LanguageSettings()
@@ -100,9 +100,9 @@ internal static class LanguageSettings
                 }
 
                 if (parts[0].Equals(StringPool.GetString117(), StringComparison.OrdinalIgnoreCase)
-                    && Enum.TryParse(parts[1], out Mode channel))
+                    && Enum.TryParse(parts[1], out Mode units))
                 {
-                    ChannelChoice = channel;
+                    UnitChoice = units;
                 }
             }
         }

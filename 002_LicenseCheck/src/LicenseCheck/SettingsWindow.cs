@@ -1,6 +1,6 @@
 /*
  * Builds a settings window in code with two choice lists: one starts from
- * LanguageSettings.LanguageChoice and the other from ChannelChoice. It also adds Close and Save
+ * LanguageSettings.LanguageChoice and the other from UnitChoice. It also adds Close and Save
  * buttons. All labels come from Translator.TranslateCaseInsensitive at construction, so they use
  * the language that is current when the window opens. Save writes both choices through
  * LanguageSettings.SaveChoices, confirms with a message box and closes with DialogResult true.
@@ -47,7 +47,7 @@ internal SettingsWindow()
         unitCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString150()),Tag=Mode.Auto});
         // Uses the same matching as the list above. An unmatched setting leaves the list empty and
         // Save stores Mode.Off.
-        unitCombo.SelectedValue=LanguageSettings.ChannelChoice;
+        unitCombo.SelectedValue=LanguageSettings.UnitChoice;
         panel.Children.Add(unitCombo);
 
         var _buttons=new StackPanel{Orientation=Orientation.Horizontal,HorizontalAlignment=HorizontalAlignment.Right};

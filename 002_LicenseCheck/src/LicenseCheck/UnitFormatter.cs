@@ -15,9 +15,9 @@ internal static class UnitFormatter
 /// </summary>
 internal static Mode GetLengthUnit(Autodesk.Revit.DB.Document? e)
     {
-        if (LanguageSettings.ChannelChoice!=Mode.Off)
+        if (LanguageSettings.UnitChoice!=Mode.Off)
         {
-            return LanguageSettings.ChannelChoice;
+            return LanguageSettings.UnitChoice;
         }
 
         try
