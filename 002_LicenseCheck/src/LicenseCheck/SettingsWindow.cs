@@ -30,15 +30,15 @@ internal SettingsWindow()
         panel.Children.Add(new TextBlock{Text=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString118()).ToUpperInvariant(),FontSize=19,FontWeight=FontWeights.SemiBold,Margin=new Thickness(0,0,0,20)});
         panel.Children.Add(new TextBlock{Text=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString122()),FontWeight=FontWeights.SemiBold});
 
-        var systemCombo=new ComboBox{Margin=new Thickness(0,5,0,15),Height=30,SelectedValuePath=Localization.StringPool.GetString448()};
-        systemCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString129()),Tag=InterfaceLanguage.None});
-        systemCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString133()),Tag=InterfaceLanguage.Low});
-        systemCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString136()),Tag=InterfaceLanguage.Medium});
-        systemCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString139()),Tag=InterfaceLanguage.Full});
+        var languageCombo=new ComboBox{Margin=new Thickness(0,5,0,15),Height=30,SelectedValuePath=Localization.StringPool.GetString448()};
+        languageCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString129()),Tag=InterfaceLanguage.None});
+        languageCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString133()),Tag=InterfaceLanguage.Low});
+        languageCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString136()),Tag=InterfaceLanguage.Medium});
+        languageCombo.Items.Add(new ComboBoxItem{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString139()),Tag=InterfaceLanguage.Full});
         // SelectedValue is matched against each item through the GetString448 path. A stored value
         // that matches no item leaves nothing selected, and Save then stores InterfaceLanguage.None.
-        systemCombo.SelectedValue=LanguageSettings.LanguageChoice;
-        panel.Children.Add(systemCombo);
+        languageCombo.SelectedValue=LanguageSettings.LanguageChoice;
+        panel.Children.Add(languageCombo);
 
         panel.Children.Add(new TextBlock{Text=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString126()),FontWeight=FontWeights.SemiBold});
         var unitCombo=new ComboBox{Margin=new Thickness(0,5,0,20),Height=30,SelectedValuePath=Localization.StringPool.GetString448()};
@@ -50,26 +50,26 @@ internal SettingsWindow()
         unitCombo.SelectedValue=LanguageSettings.UnitChoice;
         panel.Children.Add(unitCombo);
 
-        var _buttons=new StackPanel{Orientation=Orientation.Horizontal,HorizontalAlignment=HorizontalAlignment.Right};
-        var _close=new Button{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString156()),MinWidth=90,Margin=new Thickness(0,0,8,0),Padding=new Thickness(10,6,10,6)};
-        _close.Click+=this.OnCloseClicked;
-        var _save=new Button{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString153()),MinWidth=100,Padding=new Thickness(10,6,10,6)};
-        _save.Click+=(_,__)=>
+        var buttons=new StackPanel{Orientation=Orientation.Horizontal,HorizontalAlignment=HorizontalAlignment.Right};
+        var close=new Button{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString156()),MinWidth=90,Margin=new Thickness(0,0,8,0),Padding=new Thickness(10,6,10,6)};
+        close.Click+=this.OnCloseClicked;
+        var save=new Button{Content=Translator.TranslateCaseInsensitive(Localization.StringPool.GetString153()),MinWidth=100,Padding=new Thickness(10,6,10,6)};
+        save.Click+=(_,__)=>
         {
-            LanguageSettings.SaveChoices((InterfaceLanguage)(systemCombo.SelectedValue??InterfaceLanguage.None),(Mode)(unitCombo.SelectedValue??Mode.Off));
+            LanguageSettings.SaveChoices((InterfaceLanguage)(languageCombo.SelectedValue??InterfaceLanguage.None),(Mode)(unitCombo.SelectedValue??Mode.Off));
             MessageBox.Show(Translator.TranslateCaseInsensitive(Localization.StringPool.GetString159()),Localization.StringPool.GetString68());
             // DialogResult can be set only on a window opened with ShowDialog, as
             // ProductSettingsCommand does. Setting it makes ShowDialog return true.
             DialogResult=true;
             Close();
         };
-        _buttons.Children.Add(_close);
-        _buttons.Children.Add(_save);
-        panel.Children.Add(_buttons);
+        buttons.Children.Add(close);
+        buttons.Children.Add(save);
+        panel.Children.Add(buttons);
 
         Content=new ScrollViewer{Content=panel,VerticalScrollBarVisibility=ScrollBarVisibility.Auto};
     }
 
-    private void OnCloseClicked(object a,RoutedEventArgs? b)
+    private void OnCloseClicked(object sender,RoutedEventArgs? e)
         => Close();
 }
