@@ -7,80 +7,80 @@ namespace LicenseCheck;
 
 internal static class TextTranslator
 {
-internal static void TranslateWindow(System.Windows.Window e)
+internal static void TranslateWindow(System.Windows.Window window)
     {
-        e.Title=TranslateText(e.Title)??e.Title;
-        TranslateTree(e,new System.Collections.Generic.HashSet<System.Windows.DependencyObject>(System.Collections.Generic.ReferenceEqualityComparer.Instance));
+        window.Title=TranslateText(window.Title)??window.Title;
+        TranslateTree(window,new System.Collections.Generic.HashSet<System.Windows.DependencyObject>(System.Collections.Generic.ReferenceEqualityComparer.Instance));
     }
 
-    private static void TranslateTree(System.Windows.DependencyObject? e,System.Collections.Generic.HashSet<System.Windows.DependencyObject> f)
+    private static void TranslateTree(System.Windows.DependencyObject? node,System.Collections.Generic.HashSet<System.Windows.DependencyObject> visited)
     {
         // The reference-equality set keeps a node reached through both trees from being processed
         // twice, and it ends any cycle.
-        if ((e is null)||!f.Add(e))
+        if ((node is null)||!visited.Add(node))
         {
             return;
         }
 
-        if (e is System.Windows.Controls.TextBlock g)
+        if (node is System.Windows.Controls.TextBlock textBlock)
         {
-            g.Text=TranslateText(g.Text)??g.Text;
+            textBlock.Text=TranslateText(textBlock.Text)??textBlock.Text;
         }
 
-        if (e is System.Windows.Controls.ContentControl h)
+        if (node is System.Windows.Controls.ContentControl control)
         {
-            if (h.Content is string i)
+            if (control.Content is string content)
             {
                 // If the trimmed text has a translation, that translation replaces the content and
                 // the outer spaces are dropped. Otherwise the original string, spaces included, is
                 // kept.
-                h.Content=TranslateText(i.Trim())==i.Trim()?TranslateText(i)??i:TranslateText(i.Trim());
+                control.Content=TranslateText(content.Trim())==content.Trim()?TranslateText(content)??content:TranslateText(content.Trim());
             }
         }
 
-        if (e is System.Windows.Controls.HeaderedContentControl j)
+        if (node is System.Windows.Controls.HeaderedContentControl headered)
         {
-            if (j.Header is string k)
+            if (headered.Header is string header)
             {
-                j.Header=TranslateText(k)??k;
+                headered.Header=TranslateText(header)??header;
             }
         }
 
-        if (e is System.Windows.FrameworkElement l)
+        if (node is System.Windows.FrameworkElement element)
         {
-            if (l.ToolTip is string m)
+            if (element.ToolTip is string toolTip)
             {
-                l.ToolTip=TranslateText(m)??m;
+                element.ToolTip=TranslateText(toolTip)??toolTip;
             }
         }
         
         // VisualTreeHelper accepts only Visual or Visual3D nodes, hence this check. Content
         // elements are reached through the logical-tree loop below.
-        if (e is System.Windows.Media.Visual or System.Windows.Media.Media3D.Visual3D)
+        if (node is System.Windows.Media.Visual or System.Windows.Media.Media3D.Visual3D)
         {
-            for (var n=0;n<System.Windows.Media.VisualTreeHelper.GetChildrenCount(e);n++)
+            for (var index=0;index<System.Windows.Media.VisualTreeHelper.GetChildrenCount(node);index++)
             {
-                TranslateTree(System.Windows.Media.VisualTreeHelper.GetChild(e,n),f);
+                TranslateTree(System.Windows.Media.VisualTreeHelper.GetChild(node,index),visited);
             }
         }
         
-        foreach (var o in System.Windows.LogicalTreeHelper.GetChildren(e))
+        foreach (var child in System.Windows.LogicalTreeHelper.GetChildren(node))
         {
-            if ((o is System.Windows.FrameworkElement or System.Windows.FrameworkContentElement))
+            if ((child is System.Windows.FrameworkElement or System.Windows.FrameworkContentElement))
             {
-                TranslateTree(o as System.Windows.DependencyObject,f);
+                TranslateTree(child as System.Windows.DependencyObject,visited);
             }
         }
     }
 
     /// <summary>
-    /// Returns e as is for null, blank or GetString54 input. Otherwise it returns the trimmed
-    /// translation, or e with its original spacing when there is none.
+    /// Returns text as is for null, blank or GetString54 input. Otherwise it returns the trimmed
+    /// translation, or text with its original spacing when there is none.
     /// </summary>
-    internal static string TranslateText(string? e)
-        => string.IsNullOrWhiteSpace(e)||(LanguageSettings.CurrentLanguageCode()==Localization.StringPool.GetString54())
-            ? e!
-            : Translator.TranslateOrdinal(e.Trim())is{} f&&f!=e.Trim()
-                ? f
-                : e;
+    internal static string TranslateText(string? text)
+        => string.IsNullOrWhiteSpace(text)||(LanguageSettings.CurrentLanguageCode()==Localization.StringPool.GetString54())
+            ? text!
+            : Translator.TranslateOrdinal(text.Trim())is{} translation&&translation!=text.Trim()
+                ? translation
+                : text;
 }
