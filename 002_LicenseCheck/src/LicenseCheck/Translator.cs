@@ -23,7 +23,7 @@ internal static class Translator
 /// assigns through the indexer, so two keys equal under that comparer would not throw: the later
 /// row would replace the earlier one. Many rows repeat the key as the middle variant (GetString126
 /// maps to [127, 126, 128]), so the fallback language shows the key itself. Every row must keep
-/// exactly three texts, because f[2] is read with no length check.
+/// exactly three texts, because variants[2] is read with no length check.
 /// </summary>
 private static readonly System.Collections.Generic.Dictionary<string, string[]> CaseInsensitiveTexts= new(System.StringComparer.OrdinalIgnoreCase){
         [Localization.StringPool.GetString118()]=[Localization.StringPool.GetString119(),Localization.StringPool.GetString120(),Localization.StringPool.GetString121()],
@@ -148,15 +148,15 @@ private static readonly System.Collections.Generic.Dictionary<string, string[]> 
         [Localization.StringPool.GetString429()]=[Localization.StringPool.GetString430(),Localization.StringPool.GetString431()],
         [Localization.StringPool.GetString432()]=[Localization.StringPool.GetString433(),Localization.StringPool.GetString434()]};
 /// <summary>
-/// Returns e for language code GetString54, g for GetString70, and f for any other code, including
+/// Returns primary for language code GetString54, secondary for GetString70, and fallback for any other code, including
 /// an empty or unknown one. This is the same 0/2/1 order as a CaseInsensitiveTexts row, so a row's
 /// three texts can be passed straight in. The code is read once when it matches GetString54 and
 /// twice otherwise.
 /// </summary>
-internal static string SelectVariant(string e,string f,string g)
+internal static string SelectVariant(string primary,string fallback,string secondary)
         => LanguageSettings.CurrentLanguageCode()==Localization.StringPool.GetString54()
-            ? e
-            : LanguageSettings.CurrentLanguageCode()==Localization.StringPool.GetString70()?g:f;
+            ? primary
+            : LanguageSettings.CurrentLanguageCode()==Localization.StringPool.GetString70()?secondary:fallback;
 
 /// <summary>
 /// Looks the key up ignoring case and applies the same 0/2/1 rule as SelectVariant. An unknown key
@@ -165,33 +165,33 @@ internal static string SelectVariant(string e,string f,string g)
 /// returns GetString133 itself, because that row repeats its key in the middle. A null key makes
 /// Dictionary.TryGetValue throw ArgumentNullException.
 /// </summary>
-internal static string TranslateCaseInsensitive(string e)=>CaseInsensitiveTexts.TryGetValue(e,out var f)
+internal static string TranslateCaseInsensitive(string key)=>CaseInsensitiveTexts.TryGetValue(key,out var variants)
             ? LanguageSettings.CurrentLanguageCode()==Localization.StringPool.GetString54()
-                ? f[0]
-                : LanguageSettings.CurrentLanguageCode()==Localization.StringPool.GetString70()?f[2]:f[1]
-            : e;
+                ? variants[0]
+                : LanguageSettings.CurrentLanguageCode()==Localization.StringPool.GetString70()?variants[2]:variants[1]
+            : key;
 
 /// <summary>
 /// Converts an exact text into the current language through OrdinalTexts. Text that is not found is
 /// returned unchanged, so this is safe to call on any string a window holds. Surrounding whitespace
 /// counts as part of the key, which is why TextTranslator.TranslateText trims before calling.
 /// </summary>
-internal static string TranslateOrdinal(string e)
+internal static string TranslateOrdinal(string text)
     {
         // Text passes through untouched for the GetString54 language. This matches
         // CaseInsensitiveTexts, where index 0 is that language's text and many of those index-0
         // texts reappear as OrdinalTexts keys.
         if (LanguageSettings.CurrentLanguageCode()==Localization.StringPool.GetString54())
         {
-            return e;
+            return text;
         }
 
         // Each row holds exactly two texts, so both indices are in range. Example: with code
         // GetString70, GetString157 yields GetString158; with a fallback code it yields
         // GetString156. These are the same texts CaseInsensitiveTexts returns for the key
         // GetString156.
-        return OrdinalTexts.TryGetValue(e,out var f)
-            ? LanguageSettings.CurrentLanguageCode()==Localization.StringPool.GetString70()?f[1]:f[0]
-            : e;
+        return OrdinalTexts.TryGetValue(text,out var variants)
+            ? LanguageSettings.CurrentLanguageCode()==Localization.StringPool.GetString70()?variants[1]:variants[0]
+            : text;
     }
 }
