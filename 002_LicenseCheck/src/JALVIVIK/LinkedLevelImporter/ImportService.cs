@@ -25,7 +25,7 @@ public static class ImportService
     // Schema for the marker on created elements.
     private static readonly Guid LlimSchemaId = new(StringPool.GetString546());
     // Schema for the discipline key stamped on created plan views.
-    private static readonly Guid LlimLevelSchemaId = new(StringPool.GetString547());
+    private static readonly Guid LlimViewSchemaId = new(StringPool.GetString547());
     // Schema on Level recording which link each level was imported from.
     private static readonly Guid LlimLinkSchemaId = new(StringPool.GetString545());
     // Schema on the project information holding view name prefixes per discipline key.
@@ -185,12 +185,12 @@ public static class ImportService
             .FirstOrDefault(v => !v.IsTemplate && v.GenLevel?.Id == lvl.Id && v.GetTypeId() == type.Id);
         // A duplicate is a new element without the source's detailing, so it still needs its own
         // name and stamps below.
-        var view2 = view == null
+        var newView = view == null
             ? ViewPlan.Create(doc, type.Id, lvl.Id)
             : (ViewPlan)doc.GetElement(view.Duplicate(ViewDuplicateOption.Duplicate));
         // The discipline comes from the key alone, whatever type was chosen; unlisted and prefixed
         // keys become architectural.
-        view2.Discipline = key switch
+        newView.Discipline = key switch
         {
             _ when key == StringPool.GetString206() => ViewDiscipline.Structural,
             _ when key == StringPool.GetString209() => ViewDiscipline.Mechanical,
@@ -203,14 +203,14 @@ public static class ImportService
         // parameters, which GeneratorParam reads back; other keys write the fallback value over
         // whatever a duplicated view carried.
         var stamp = key.StartsWith(StringPool.GetString491()) ? key[7..] : StringPool.GetString0();
-        SetParam(view2, StringPool.GetString519(), stamp);
-        SetParam(view2, StringPool.GetString520(), stamp);
-        StampView(view2, key);
+        SetParam(newView, StringPool.GetString519(), stamp);
+        SetParam(newView, StringPool.GetString520(), stamp);
+        StampView(newView, key);
         // The name is the generation name, a separator, then the level name; if it is taken,
         // NextFreeName tries numbered variants.
-        view2.Name = EnsureUniqueViewName(doc, GenerationName(doc, key) + StringPool.GetString521() + lvl.Name);
+        newView.Name = EnsureUniqueViewName(doc, GenerationName(doc, key) + StringPool.GetString521() + lvl.Name);
         // AssignedPlanViews later collects this marker for deletion.
-        Record(view2, StringPool.GetString522());
+        Record(newView, StringPool.GetString522());
         return true;
     }
 
@@ -226,10 +226,10 @@ public static class ImportService
     // Discipline key stamped on each created plan view.
     static void StampView(View v, string opt)
     {
-        var schema = Schema.Lookup(LlimLevelSchemaId);
+        var schema = Schema.Lookup(LlimViewSchemaId);
         if (schema == null)
         {
-            var sb = new SchemaBuilder(LlimLevelSchemaId);
+            var sb = new SchemaBuilder(LlimViewSchemaId);
             sb.SetSchemaName(StringPool.GetString524());
             sb.SetReadAccessLevel(AccessLevel.Public);
             sb.SetWriteAccessLevel(AccessLevel.Public);
@@ -246,7 +246,7 @@ public static class ImportService
     static string? ReadStamp(View v)
     {
         // Without the schema nothing was ever stamped, so the elements are not queried.
-        var schema = Schema.Lookup(LlimLevelSchemaId);
+        var schema = Schema.Lookup(LlimViewSchemaId);
         if (schema == null)
             return null;
         // A failed read counts as no stamp, so HasView falls back to its parameter and discipline
@@ -428,12 +428,12 @@ public static class ImportService
     /// Stamp a created level with its link lineage: the link instance's unique id
     /// and the source level's unique id.
     /// </summary>
-    static void StampLink(Level l, string linkGuidValue, string elementSchemaGuid)
+    static void StampLink(Level l, string linkUniqueId, string sourceLevelUniqueId)
     {
         // Apply passes the link instance's unique id as the first field's value and the source
-        // level's unique id as elementSchemaGuid.
-        var source = Schema.Lookup(LlimLinkSchemaId);
-        if (source == null)
+        // level's unique id as sourceLevelUniqueId.
+        var schema = Schema.Lookup(LlimLinkSchemaId);
+        if (schema == null)
         {
             var builder = new SchemaBuilder(LlimLinkSchemaId);
             builder.SetSchemaName(StringPool.GetString540());
@@ -441,11 +441,11 @@ public static class ImportService
             builder.SetWriteAccessLevel(AccessLevel.Public);
             builder.AddSimpleField(StringPool.GetString541(), typeof(string));
             builder.AddSimpleField(StringPool.GetString542(), typeof(string));
-            source = builder.Finish();
+            schema = builder.Finish();
         }
-        var entity = new Entity(source);
-        entity.Set<string>(source.GetField(StringPool.GetString541()), linkGuidValue);
-        entity.Set<string>(source.GetField(StringPool.GetString542()), elementSchemaGuid);
+        var entity = new Entity(schema);
+        entity.Set<string>(schema.GetField(StringPool.GetString541()), linkUniqueId);
+        entity.Set<string>(schema.GetField(StringPool.GetString542()), sourceLevelUniqueId);
         l.SetEntity(entity);
     }
 
