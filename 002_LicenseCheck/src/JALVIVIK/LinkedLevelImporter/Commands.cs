@@ -17,18 +17,18 @@ namespace JALVIVIK.LinkedLevelImporter
     [TransactionAttribute(TransactionMode.Manual)]
     public sealed class ImportCommand : IExternalCommand
     {
-        public Result Execute(ExternalCommandData c, ref string m, ElementSet e)
+        public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
             // A failed licence check cancels before the document is read.
             if (!LicenseValidator.CheckLicense(StringPool.GetString57(), StringPool.GetString457())) return Result.Cancelled;
-            var doc = c.Application.ActiveUIDocument?.Document;
+            var doc = commandData.Application.ActiveUIDocument?.Document;
             if (doc == null) { TaskDialog.Show(StringPool.GetString68(), Translator.SelectVariant(StringPool.GetString458(), StringPool.GetString459(), StringPool.GetString460())); return Result.Cancelled; }
             // Links whose GetLinkDocument returns null are dropped here, so the null-forgiving
             // operators below always see a document.
             var links = new FilteredElementCollector(doc)
                 .OfClass(typeof(RevitLinkInstance))
                 .Cast<RevitLinkInstance>()
-                .Select(b => (Inst: b, Doc: b.GetLinkDocument()))
+                .Select(link => (Inst: link, Doc: link.GetLinkDocument()))
                 .Where(x => x.Doc != null)
                 .Select(x => new LinkChoice { Instance = x.Inst, LinkDocument = x.Doc!,
                     Caption = x.Inst.Name + StringPool.GetString554() + x.Doc!.Title })
@@ -42,20 +42,20 @@ namespace JALVIVIK.LinkedLevelImporter
     [TransactionAttribute(TransactionMode.Manual)]
     public sealed class ResetCommand : IExternalCommand
     {
-        public Result Execute(ExternalCommandData c, ref string m, ElementSet e)
+        public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
-            var doc = c.Application.ActiveUIDocument?.Document; if (doc == null) return Result.Cancelled;
-            (int deleteCount, int unpinCount) p = ImportService.PreviewReset(doc);
-            if (p.deleteCount == 0 && p.unpinCount == 0) { TaskDialog.Show(StringPool.GetString68(), StringPool.GetString461()); return Result.Cancelled; }
-            var d = new TaskDialog(StringPool.GetString462()) { MainInstruction = StringPool.GetString463(),
-                MainContent = StringPool.GetString464() + p.deleteCount + StringPool.GetString465() + p.unpinCount + StringPool.GetString466(),
+            var doc = commandData.Application.ActiveUIDocument?.Document; if (doc == null) return Result.Cancelled;
+            (int deleteCount, int unpinCount) preview = ImportService.PreviewReset(doc);
+            if (preview.deleteCount == 0 && preview.unpinCount == 0) { TaskDialog.Show(StringPool.GetString68(), StringPool.GetString461()); return Result.Cancelled; }
+            var dialog = new TaskDialog(StringPool.GetString462()) { MainInstruction = StringPool.GetString463(),
+                MainContent = StringPool.GetString464() + preview.deleteCount + StringPool.GetString465() + preview.unpinCount + StringPool.GetString466(),
                 CommonButtons = TaskDialogCommonButtons.Yes | TaskDialogCommonButtons.No };
             // Any result other than Yes, including closing the dialog, cancels without resetting.
-            if (d.Show() != TaskDialogResult.Yes) return Result.Cancelled;
-            (int deleted, int unpinned, int tags) r = ImportService.Reset(doc);
+            if (dialog.Show() != TaskDialogResult.Yes) return Result.Cancelled;
+            (int deleted, int unpinned, int tags) result = ImportService.Reset(doc);
             // These counts come from Reset itself, not the preview, and add a tags figure the
             // preview lacks.
-            TaskDialog.Show(StringPool.GetString68(), StringPool.GetString467() + r.deleted + StringPool.GetString468() + r.unpinned + StringPool.GetString469() + r.tags);
+            TaskDialog.Show(StringPool.GetString68(), StringPool.GetString467() + result.deleted + StringPool.GetString468() + result.unpinned + StringPool.GetString469() + result.tags);
             return Result.Succeeded;
         }
     }
