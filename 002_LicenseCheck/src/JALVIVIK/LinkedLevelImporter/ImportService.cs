@@ -160,7 +160,7 @@ public static class ImportService
     {
         // The key picks a type by name from all types of the requested family: an exact
         // case-insensitive match first, else the first name containing the text.
-        var family = new FilteredElementCollector(doc).OfClass(typeof(ViewFamilyType)).Cast<ViewFamilyType>()
+        var types = new FilteredElementCollector(doc).OfClass(typeof(ViewFamilyType)).Cast<ViewFamilyType>()
             .Where(t => t.ViewFamily == viewFamily).ToList();
         // Unlisted keys, prefixed ones included, fall back to the same type name as the first key.
         var name = key switch
@@ -174,8 +174,8 @@ public static class ImportService
             _ when key == StringPool.GetString223() => StringPool.GetString518(),
             _ => StringPool.GetString512()
         };
-        var type = family.FirstOrDefault(t => t.Name.Equals(name, StringComparison.OrdinalIgnoreCase))
-            ?? family.FirstOrDefault(t => t.Name.Contains(name, StringComparison.OrdinalIgnoreCase));
+        var type = types.FirstOrDefault(t => t.Name.Equals(name, StringComparison.OrdinalIgnoreCase))
+            ?? types.FirstOrDefault(t => t.Name.Contains(name, StringComparison.OrdinalIgnoreCase));
         // Returning false makes Apply count this discipline as skipped.
         if (type == null)
             return false;
