@@ -45,17 +45,17 @@ namespace JALVIVIK.LinkedLevelImporter
         public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
             var doc = commandData.Application.ActiveUIDocument?.Document; if (doc == null) return Result.Cancelled;
-            (int deleteCount, int unpinCount) preview = ImportService.PreviewReset(doc);
-            if (preview.deleteCount == 0 && preview.unpinCount == 0) { TaskDialog.Show(StringPool.GetString68(), StringPool.GetString461()); return Result.Cancelled; }
+            (int viewCount, int levelCount) preview = ImportService.PreviewReset(doc);
+            if (preview.viewCount == 0 && preview.levelCount == 0) { TaskDialog.Show(StringPool.GetString68(), StringPool.GetString461()); return Result.Cancelled; }
             var dialog = new TaskDialog(StringPool.GetString462()) { MainInstruction = StringPool.GetString463(),
-                MainContent = StringPool.GetString464() + preview.deleteCount + StringPool.GetString465() + preview.unpinCount + StringPool.GetString466(),
+                MainContent = StringPool.GetString464() + preview.viewCount + StringPool.GetString465() + preview.levelCount + StringPool.GetString466(),
                 CommonButtons = TaskDialogCommonButtons.Yes | TaskDialogCommonButtons.No };
             // Any result other than Yes, including closing the dialog, cancels without resetting.
             if (dialog.Show() != TaskDialogResult.Yes) return Result.Cancelled;
-            (int deleted, int unpinned, int tags) result = ImportService.Reset(doc);
-            // These counts come from Reset itself, not the preview, and add a tags figure the
+            (int viewsDeleted, int levelsDeleted, int blocked) result = ImportService.Reset(doc);
+            // These counts come from Reset itself, not the preview, and add a blocked figure the
             // preview lacks.
-            TaskDialog.Show(StringPool.GetString68(), StringPool.GetString467() + result.deleted + StringPool.GetString468() + result.unpinned + StringPool.GetString469() + result.tags);
+            TaskDialog.Show(StringPool.GetString68(), StringPool.GetString467() + result.viewsDeleted + StringPool.GetString468() + result.levelsDeleted + StringPool.GetString469() + result.blocked);
             return Result.Succeeded;
         }
     }
