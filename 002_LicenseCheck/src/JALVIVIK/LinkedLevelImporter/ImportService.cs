@@ -33,7 +33,7 @@ public static class ImportService
 
     /// <summary>Create levels for rows marked for creation and a plan view per discipline on each target level.</summary>
     /// <returns>(levelsCreated, viewsCreated, skipped).</returns>
-    public static (int levels, int views, int skippedLevels) Apply(
+    public static (int levels, int views, int skipped) Apply(
         Document doc, LinkChoice link, List<ImportRow> rows,
         List<(string Key, ViewFamily Family)> disciplines)
     {
@@ -41,7 +41,7 @@ public static class ImportService
         var viewsCreated = 0;
         // Counts both rows left alone and single discipline views not made, so one row can add
         // several; e.g. an existing level with three disciplines already present adds three.
-        var skippedLevels = 0;
+        var skipped = 0;
         // Assimilate merges the transaction into one undo entry; if anything throws before the
         // commits, disposing the uncommitted transaction and group rolls everything back.
         using var group = new TransactionGroup(doc, StringPool.GetString504());
@@ -53,7 +53,7 @@ public static class ImportService
             // Rows whose action equals this value are counted and get no level or view work.
             if (row.Action == StringPool.GetString352())
             {
-                skippedLevels++;
+                skipped++;
                 continue;
             }
             // The target defaults to the host level matched to the row and is replaced only when
@@ -72,7 +72,7 @@ public static class ImportService
             // A row that neither creates a level nor has a match reaches here with a null target.
             if (target == null)
             {
-                skippedLevels++;
+                skipped++;
                 continue; // nothing to assign a view to
             }
             // Each discipline is checked on its own, so a level that lacks only some views gets
@@ -84,18 +84,18 @@ public static class ImportService
                     if (CreateView(doc, target, key, family))
                         viewsCreated++;
                     else
-                        skippedLevels++; // no suitable view family type exists
+                        skipped++; // no suitable view family type exists
                 }
                 else
                 {
-                    skippedLevels++; // already has this view
+                    skipped++; // already has this view
                 }
             }
         }
         tx.Commit();
         // Assimilate needs the inner transaction already committed, hence this order.
         group.Assimilate();
-        return (levelsCreated, viewsCreated, skippedLevels);
+        return (levelsCreated, viewsCreated, skipped);
     }
 
     /// <returns>True if a plan view for the discipline key already sits on the level.</returns>
