@@ -37,8 +37,8 @@ internal static class LevelStorage
         Entity entity = new Entity(schema);
         // If two definitions point at the same level, its UniqueId appears twice and ToDictionary
         // throws before anything is stored.
-        entity.Set<IDictionary<string, string>>(schema.GetField(StringTable.GetString661()), (IDictionary<string, string>)levels.ToDictionary((Level h) => h.UniqueId, (Level h) => h.Name));
-        entity.Set<IDictionary<string, string>>(schema.GetField(StringTable.GetString662()), (IDictionary<string, string>)plans.ToDictionary((ViewPlan h) => h.UniqueId, (ViewPlan h) => h.Name));
+        entity.Set<IDictionary<string, string>>(schema.GetField(StringTable.GetString661()), levels.ToDictionary((Level h) => h.UniqueId, (Level h) => h.Name));
+        entity.Set<IDictionary<string, string>>(schema.GetField(StringTable.GetString662()), plans.ToDictionary((ViewPlan h) => h.UniqueId, (ViewPlan h) => h.Name));
         doc.ProjectInformation.SetEntity(entity);
     }
 
@@ -116,7 +116,7 @@ internal static class LevelStorage
             {
                 plan.Name = newName;
                 // The key is stored with the suffix removed from the restored name.
-                SetupStore.StoreViewKey((View)plan, StripNameSuffix(newName));
+                SetupStore.StoreViewKey(plan, StripNameSuffix(newName));
                 renamedViews++;
             }
             catch
@@ -129,8 +129,8 @@ internal static class LevelStorage
         // The maps keep only the entries whose final rename failed, so those can be retried.
         Schema schema = GetOrCreateSchema();
         Entity entity = new Entity(schema);
-        entity.Set<IDictionary<string, string>>(schema.GetField(StringTable.GetString661()), (IDictionary<string, string>)keptLevels);
-        entity.Set<IDictionary<string, string>>(schema.GetField(StringTable.GetString662()), (IDictionary<string, string>)keptViews);
+        entity.Set<IDictionary<string, string>>(schema.GetField(StringTable.GetString661()), keptLevels);
+        entity.Set<IDictionary<string, string>>(schema.GetField(StringTable.GetString662()), keptViews);
         doc.ProjectInformation.SetEntity(entity);
         return (renamedLevels: renamedLevels, renamedViews: renamedViews, failed: failed);
     }
