@@ -101,8 +101,7 @@ namespace LevelSync
         {
             // Starts from ResolveValue for all eight disciplines, so every key exists before
             // stored values are read over it.
-            string[] keys = disciplines;
-            Dictionary<string, string> settings = keys.ToDictionary((string key) => key, ResolveValue);
+            Dictionary<string, string> settings = disciplines.ToDictionary((string key) => key, ResolveValue);
             Autodesk.Revit.DB.ExtensibleStorage.Schema schema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(settingsSchemaId);
             // When the current schema is registered, it alone decides. An invalid entity then
             // returns the defaults without falling back to the legacy schema.
@@ -111,7 +110,7 @@ namespace LevelSync
                 Autodesk.Revit.DB.ExtensibleStorage.Entity entity = document.ProjectInformation.GetEntity(schema);
                 if (entity.IsValid())
                 {
-                    foreach (string key in keys)
+                    foreach (string key in disciplines)
                     {
                         // ReadField keeps the default for any field that cannot be read.
                         settings[key] = ReadField(entity, schema, key, settings[key]);
@@ -192,8 +191,7 @@ namespace LevelSync
             // this read, the stored separator and flag would be lost.
             Autodesk.Revit.DB.ExtensibleStorage.Entity existing = document.ProjectInformation.GetEntity(schema);
             Autodesk.Revit.DB.ExtensibleStorage.Entity entity = new Autodesk.Revit.DB.ExtensibleStorage.Entity(schema);
-            string[] keys = disciplines;
-            foreach (string key in keys)
+            foreach (string key in disciplines)
             {
                 string value;
                 // A discipline absent from settings is written with its ResolveValue default.
@@ -228,8 +226,7 @@ namespace LevelSync
                 return dictionary;
             }
 
-            string[] keys = disciplines;
-            foreach (string key in keys)
+            foreach (string key in disciplines)
             {
                 dictionary[key] = new JALVIVIK.LevelBuilder.SavedSetup(ReadField(entity, schema, key + StringTable.GetString628(), StringTable.GetString0()), ReadField(entity, schema, key + StringTable.GetString629(), StringTable.GetString0()), ReadField(entity, schema, key + StringTable.GetString630(), StringTable.GetString0()));
             }
@@ -261,8 +258,7 @@ namespace LevelSync
             }
 
             Autodesk.Revit.DB.ExtensibleStorage.Entity entity = new Autodesk.Revit.DB.ExtensibleStorage.Entity(schema);
-            string[] keys = disciplines;
-            foreach (string discipline in keys)
+            foreach (string discipline in disciplines)
             {
                 setups.TryGetValue(discipline, out var value);
                 // Names are stored, not element ids. A discipline without a setup, or an id whose
@@ -297,7 +293,7 @@ namespace LevelSync
                     bool dropSuffix = !ReadField(entity, schema, StringTable.GetString626(), false);
                     if (!dropSuffix)
                     {
-                        dropSuffix = ((discipline == StringTable.GetString477() || discipline == StringTable.GetString216()) ? true : false);
+                        dropSuffix = discipline == StringTable.GetString477() || discipline == StringTable.GetString216();
                     }
 
                     if (dropSuffix)
@@ -343,7 +339,7 @@ namespace LevelSync
             // A unit equal to StringTable.GetString636() scales meters by 1000, and one equal to
             // StringTable.GetString637() scales them by 100. Any other unit keeps meters, so 3.048
             // m becomes 3048, 304.8 or stays 3.048.
-            double elevation = ((unit == StringTable.GetString636()) ? (meters * 1000.0) : ((!(unit == StringTable.GetString637())) ? meters : (meters * 100.0)));
+            double elevation = unit == StringTable.GetString636() ? meters * 1000.0 : unit == StringTable.GetString637() ? meters * 100.0 : meters;
             // The magnitude is formatted with invariant culture, using a stored digit count
             // (default 2) clamped to the range 0 through 3, so a stored 5 acts as 3. The sign is
             // added separately below.
