@@ -45,24 +45,24 @@ internal static class LevelStorage
     /// <summary>
     /// Returns the sizes of the stored maps without checking that the elements still exist.
     /// </summary>
-    public static (int renamedLevels, int renamedViews) CountStoredEntries(Document doc)
+    public static (int Levels, int Views) CountStoredEntries(Document doc)
     {
-        (IDictionary<string, string> Levels, IDictionary<string, string> Views) tuple = ReadStoredMaps(doc);
-        return (renamedLevels: tuple.Levels.Count, renamedViews: tuple.Views.Count);
+        (IDictionary<string, string> Levels, IDictionary<string, string> Views) maps = ReadStoredMaps(doc);
+        return (maps.Levels.Count, maps.Views.Count);
     }
 
     public static (int renamedLevels, int renamedViews, int failed) RestoreLevelNames(Document doc)
     {
-        (IDictionary<string, string>, IDictionary<string, string>) tuple = ReadStoredMaps(doc);
+        (IDictionary<string, string> Levels, IDictionary<string, string> Views) maps = ReadStoredMaps(doc);
         int renamedLevels = 0;
         int renamedViews = 0;
         int failed = 0;
         // Entries whose UniqueId no longer resolves are dropped here and are not counted as
         // failures.
-        List<(Level, string)> levelEntries = (from x in tuple.Item1.Select((KeyValuePair<string, string> h) => (doc.GetElement(h.Key) as Level, h.Value))
+        List<(Level, string)> levelEntries = (from x in maps.Levels.Select((KeyValuePair<string, string> h) => (doc.GetElement(h.Key) as Level, h.Value))
             where x.Item1 != null
             select x).ToList();
-        List<(ViewPlan, string)> viewEntries = (from x in tuple.Item2.Select((KeyValuePair<string, string> h) => (doc.GetElement(h.Key) as ViewPlan, h.Value))
+        List<(ViewPlan, string)> viewEntries = (from x in maps.Views.Select((KeyValuePair<string, string> h) => (doc.GetElement(h.Key) as ViewPlan, h.Value))
             where x.Item1 != null
             select x).ToList();
         // All levels first get unique temporary names, so a restored name still held by another

@@ -1,5 +1,5 @@
 /*
- * Counts the naming and cropping entries stored in the document, shows both counts and asks the
+ * Counts the level and view names stored in the document, shows both counts and asks the
  * user to go ahead, then restores them in one transaction and reports three result counts. Nothing
  * is written when nothing is stored or the user declines.
  */
@@ -21,10 +21,10 @@ namespace JALVIVIK.LevelBuilder
                 return Result.Cancelled;
 
             var scan = LevelStorage.CountStoredEntries(document);
-            int naming = scan.Item1, cropping = scan.Item2;
+            int levels = scan.Levels, views = scan.Views;
             // Both counts at zero means there is nothing to restore, so the user is told and no
             // transaction is opened.
-            if (naming + cropping == 0)
+            if (levels + views == 0)
             {
                 TaskDialog.Show(StringTable.GetString523(), StringTable.GetString524());
                 return Result.Cancelled;
@@ -32,18 +32,18 @@ namespace JALVIVIK.LevelBuilder
             var confirm = new TaskDialog(StringTable.GetString523())
             {
                 MainInstruction = StringTable.GetString525(),
-                MainContent = $"{StringTable.GetString526()}{naming}{StringTable.GetString527()}{cropping}{StringTable.GetString528()}",
+                MainContent = $"{StringTable.GetString526()}{levels}{StringTable.GetString527()}{views}{StringTable.GetString528()}",
                 CommonButtons = TaskDialogCommonButtons.Yes | TaskDialogCommonButtons.No
             };
             // Any answer but Yes, including closing the dialog, cancels without changes.
             if (confirm.Show() != TaskDialogResult.Yes)
                 return Result.Cancelled;
 
-            using var t = new Transaction(document, StringTable.GetString529());
-            t.Start();
+            using var transaction = new Transaction(document, StringTable.GetString529());
+            transaction.Start();
             // The three counts returned here fill the summary shown after commit.
             var restored = LevelStorage.RestoreLevelNames(document);
-            t.Commit();
+            transaction.Commit();
             TaskDialog.Show(StringTable.GetString523(),
                 $"{StringTable.GetString530()}{restored.Item1}{StringTable.GetString531()}{restored.Item2}{StringTable.GetString532()}{restored.Item3}");
             return Result.Succeeded;
