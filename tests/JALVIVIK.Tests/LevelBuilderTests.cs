@@ -205,7 +205,7 @@ public class LevelBuilderTests
         Assert.Empty(SetupStore.LoadSavedSetups(TestSetup.NewModel()));
         // The title takes the suffix until the stored settings, whose flag is off, drop it.
         string Composed(string suffix) => SetupStore.ComposeViewTitle(m.Doc, null, "L1", StringTable.GetString477(), suffix);
-        Assert.Equal(SetupStore.ResolveValue(StringTable.GetString477()) + StringTable.GetString627() + "L1 (e)", Composed(" (e)"));
+        Assert.Equal(SetupStore.DefaultPrefix(StringTable.GetString477()) + StringTable.GetString627() + "L1 (e)", Composed(" (e)"));
         TestSetup.Change(m.Doc, () =>
         {
             SetupStore.SaveDisciplineSetups(m.Doc, m.Setups);
@@ -219,7 +219,7 @@ public class LevelBuilderTests
         var prefixes = SetupStore.LoadSettings(m.Doc);
         Assert.Equal("E", prefixes[StringTable.GetString477()]);
         Assert.Equal("E" + StringTable.GetString627() + "L1", Composed(" (e)"));
-        Assert.Equal(SetupStore.ResolveValue(StringTable.GetString206()), prefixes[StringTable.GetString206()]);
+        Assert.Equal(SetupStore.DefaultPrefix(StringTable.GetString206()), prefixes[StringTable.GetString206()]);
         // 002's importer reads the same prefixes by its own discipline keys and schema id.
         var schema = Schema.Lookup(new Guid(Localization.StringPool.GetString548()))!;
         Assert.Equal("E", m.Doc.ProjectInformation.GetEntity(schema).Get<string>(schema.GetField(Localization.StringPool.GetString485())!));

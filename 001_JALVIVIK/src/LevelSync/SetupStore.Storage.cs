@@ -28,7 +28,7 @@ namespace LevelSync
         /// SaveDisciplineSetups and ComposeViewTitle use this as the fallback when nothing is
         /// stored.
         /// </summary>
-        public static string ResolveValue(string discipline)
+        public static string DefaultPrefix(string discipline)
         {
             return discipline switch
             {
@@ -45,11 +45,11 @@ namespace LevelSync
         }
 
         /// <summary>
-        /// Returns the text IsMatch looks for in a candidate name. Unlike ResolveValue, an unknown
+        /// Returns the text IsMatch looks for in a candidate name. Unlike DefaultPrefix, an unknown
         /// discipline falls back to the first discipline's text rather than to
         /// StringTable.GetString0().
         /// </summary>
-        public static string ResolveDefaultValue(string discipline)
+        public static string DefaultViewTypeName(string discipline)
         {
             return discipline switch
             {
@@ -77,7 +77,7 @@ namespace LevelSync
             // Any other discipline matches when the candidate contains its default text, ignoring
             // case. For example, with default text "ab" the candidate "Xab-1" matches. candidate
             // must not be null, or Equals throws.
-            string expected = ResolveDefaultValue(discipline);
+            string expected = DefaultViewTypeName(discipline);
             return candidate.Equals(expected, StringComparison.OrdinalIgnoreCase) || candidate.Contains(expected, StringComparison.OrdinalIgnoreCase);
         }
 
@@ -99,9 +99,9 @@ namespace LevelSync
 
         public static Dictionary<string, string> LoadSettings(Document document)
         {
-            // Starts from ResolveValue for all eight disciplines, so every key exists before
+            // Starts from DefaultPrefix for all eight disciplines, so every key exists before
             // stored values are read over it.
-            Dictionary<string, string> settings = disciplines.ToDictionary((string key) => key, ResolveValue);
+            Dictionary<string, string> settings = disciplines.ToDictionary((string key) => key, DefaultPrefix);
             Autodesk.Revit.DB.ExtensibleStorage.Schema schema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(settingsSchemaId);
             // When the current schema is registered, it alone decides. An invalid entity then
             // returns the defaults without falling back to the legacy schema.
@@ -155,7 +155,7 @@ namespace LevelSync
             // When the fifth discipline still holds its default but the fourth differs from
             // StringTable.GetString613(), the fifth is derived from the fourth. For example, a
             // stored fourth value P makes the fifth P followed by StringTable.GetString623().
-            if (settings[StringTable.GetString216()] == ResolveValue(StringTable.GetString216()) && settings[StringTable.GetString477()] != StringTable.GetString613())
+            if (settings[StringTable.GetString216()] == DefaultPrefix(StringTable.GetString216()) && settings[StringTable.GetString477()] != StringTable.GetString613())
             {
                 settings[StringTable.GetString216()] = settings[StringTable.GetString477()] + StringTable.GetString623();
             }
@@ -194,8 +194,8 @@ namespace LevelSync
             foreach (string key in disciplines)
             {
                 string value;
-                // A discipline absent from settings is written with its ResolveValue default.
-                entity.Set(schema.GetField(key), settings.TryGetValue(key, out value) ? value : ResolveValue(key));
+                // A discipline absent from settings is written with its DefaultPrefix default.
+                entity.Set(schema.GetField(key), settings.TryGetValue(key, out value) ? value : DefaultPrefix(key));
             }
 
             // The separator and flag keep their stored values and are never taken from settings.
@@ -275,12 +275,12 @@ namespace LevelSync
         /// <summary>
         /// Builds a view title from the discipline prefix and the name, joined by the separator,
         /// followed by the suffix unless the stored flag drops it. Prefix and separator come from
-        /// stored settings when the settings entity exists, and otherwise from ResolveValue and
+        /// stored settings when the settings entity exists, and otherwise from DefaultPrefix and
         /// StringTable.GetString627().
         /// </summary>
         public static string ComposeViewTitle(Document document, View view, string name, string discipline, string suffix)
         {
-            string prefix = ResolveValue(discipline);
+            string prefix = DefaultPrefix(discipline);
             string separator = StringTable.GetString627();
             Autodesk.Revit.DB.ExtensibleStorage.Schema schema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(settingsSchemaId);
             if (schema != null)

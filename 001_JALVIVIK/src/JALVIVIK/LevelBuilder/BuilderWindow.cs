@@ -475,9 +475,9 @@ public sealed class BuilderWindow : Window
         Margin = new Thickness(0, 2, 0, 0)
       });
       cardContent.Children.Add(prefixPanel);
-      // A prefix already in Prefixes wins. Otherwise SetupStore.ResolveValue supplies the default,
+      // A prefix already in Prefixes wins. Otherwise SetupStore.DefaultPrefix supplies the default,
       // and that default is computed even when the entry exists.
-      string LookupPrefix() => Prefixes.GetValueOrDefault(option, SetupStore.ResolveValue(option));
+      string LookupPrefix() => Prefixes.GetValueOrDefault(option, SetupStore.DefaultPrefix(option));
 
       var prefixBox = new TextBox
       {
@@ -584,7 +584,7 @@ public sealed class BuilderWindow : Window
     body.Children.Add(subDisciplineBox);
 
     SavedSetup? saved = _savedSetups.GetValueOrDefault(setup.Key);
-    string defaultViewName = SetupStore.ResolveDefaultValue(setup.Key);
+    string defaultViewName = SetupStore.DefaultViewTypeName(setup.Key);
     ViewFamilyType? selectedType = saved == null ? null : types.FirstOrDefault(viewType => viewType.Name.Equals(saved.ViewType, StringComparison.OrdinalIgnoreCase));
     // A saved type is used only if SetupStore.IsMatch still accepts its name for this key.
     // Otherwise the choice falls back to an exact default name, then the first name containing the
