@@ -209,7 +209,7 @@ public class LevelBuilderTests
         TestSetup.Change(m.Doc, () =>
         {
             SetupStore.SaveDisciplineSetups(m.Doc, m.Setups);
-            SetupStore.SaveDisciplineSetups(m.Doc, new Dictionary<string, string> { [StringTable.GetString477()] = "E" });
+            SetupStore.SaveSettings(m.Doc, new Dictionary<string, string> { [StringTable.GetString477()] = "E" });
         });
         var setups = SetupStore.LoadSavedSetups(m.Doc);
         Assert.Equal(new SavedSetup("Floor Plan", "Tpl", "Sub"), setups[StringTable.GetString203()]);

@@ -25,7 +25,7 @@ namespace LevelSync
         /// Returns the default title prefix for a discipline. Guards are checked top to bottom and
         /// the first equal name wins, so an unknown or null discipline gets
         /// StringTable.GetString0(). The last known discipline maps to its own name. LoadSettings,
-        /// SaveDisciplineSetups and ComposeViewTitle use this as the fallback when nothing is
+        /// SaveSettings and ComposeViewTitle use this as the fallback when nothing is
         /// stored.
         /// </summary>
         public static string DefaultPrefix(string discipline)
@@ -168,7 +168,7 @@ namespace LevelSync
         /// registers the schema with one string field per discipline, plus a string field and a
         /// bool field that ComposeViewTitle reads as the separator and the suffix flag.
         /// </summary>
-        public static void SaveDisciplineSetups(Document document, IReadOnlyDictionary<string, string> settings)
+        public static void SaveSettings(Document document, IReadOnlyDictionary<string, string> settings)
         {
             Autodesk.Revit.DB.ExtensibleStorage.Schema schema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(settingsSchemaId);
             if (schema == null)

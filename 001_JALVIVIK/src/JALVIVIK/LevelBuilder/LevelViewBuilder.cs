@@ -83,7 +83,7 @@ namespace JALVIVIK.LevelBuilder
         {
             int levels = 0, views = 0, skipped = 0, conflicts = 0;
             // The prefixes typed in the window reach ComposeViewTitle through the stored settings.
-            SetupStore.SaveDisciplineSetups(document, SetupStore.GetOverrides());
+            SetupStore.SaveSettings(document, SetupStore.GetOverrides());
             SetupStore.SaveDisciplineSetups(document, setups);
             foreach (LevelDefinition row in rows)
             {
