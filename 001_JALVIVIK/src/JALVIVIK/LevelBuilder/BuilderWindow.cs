@@ -505,9 +505,9 @@ public sealed class BuilderWindow : Window
     var setupTab = new UniformGrid { Columns = 4, Rows = 2, Margin = new Thickness(10) };
     // Each call yields new setup objects, and SetupCard registers each one in _setups as its card
     // is built.
-    foreach (DisciplineSetup gridSetup in Gridsetups())
+    foreach (DisciplineSetup setup in CreateSetups())
     {
-      setupTab.Children.Add(SetupCard(gridSetup));
+      setupTab.Children.Add(SetupCard(setup));
     }
     AddSidebarTab(tabs, StringTable.GetString500(), new ScrollViewer { Content = setupTab, VerticalScrollBarVisibility = ScrollBarVisibility.Auto }, StringTable.GetString501());
     content.Children.Add(tabs);
@@ -688,7 +688,7 @@ public sealed class BuilderWindow : Window
   /// Yields the eight setups in the same key order as the prefix tab. One requires structural plan
   /// view types, one ceiling plan types, and the rest floor plan types.
   /// </summary>
-  private IEnumerable<DisciplineSetup> Gridsetups()
+  private IEnumerable<DisciplineSetup> CreateSetups()
   {
     yield return new DisciplineSetup {
       Key = StringTable.GetString203(),
