@@ -759,14 +759,14 @@ public sealed class BuilderWindow : Window
     dock.Children.Add(footerTitle);
     _previewCanvas.Margin = new Thickness(8);
     // Both the first load and every resize route through the same coalescing request.
-    _previewCanvas.Loaded += (_, _) => PreviewCanvasSized();
-    _previewCanvas.SizeChanged += (_, _) => PreviewCanvasSized();
+    _previewCanvas.Loaded += (_, _) => RequestPreviewRender();
+    _previewCanvas.SizeChanged += (_, _) => RequestPreviewRender();
     dock.Children.Add(_previewCanvas);
     footer.Child = dock;
     return footer;
   }
 
-  private void PreviewCanvasSized()
+  private void RequestPreviewRender()
   {
     // Skips the request if a render is already pending. It also skips it before the canvas is
     // loaded, because the Loaded event requests one later.
@@ -888,7 +888,7 @@ public sealed class BuilderWindow : Window
       if (e.PropertyName == StringTable.GetString462() || e.PropertyName == StringTable.GetString468() || e.PropertyName == StringTable.GetString464())
       {
         UpdateHeights();
-        PreviewCanvasSized();
+        RequestPreviewRender();
       }
     };
   }
@@ -945,7 +945,7 @@ public sealed class BuilderWindow : Window
     Hook(row);
     _grid.SelectedItem = row;
     UpdateHeights();
-    PreviewCanvasSized();
+    RequestPreviewRender();
   }
 
   /// <summary>
@@ -980,7 +980,7 @@ public sealed class BuilderWindow : Window
     Hook(copy);
     _grid.SelectedItem = copy;
     UpdateHeights();
-    PreviewCanvasSized();
+    RequestPreviewRender();
   }
 
   private void DeleteSelected()
@@ -995,7 +995,7 @@ public sealed class BuilderWindow : Window
     {
       _rows.Remove(row);
       UpdateHeights();
-      PreviewCanvasSized();
+      RequestPreviewRender();
       return;
     }
     // If the stored id is missing or no longer resolves to a Level, the click does nothing.
