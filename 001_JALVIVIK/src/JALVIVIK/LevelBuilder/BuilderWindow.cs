@@ -118,30 +118,30 @@ public sealed class BuilderWindow : Window
     FontFamily = new FontFamily(StringTable.GetString458());
 
     var root = new DockPanel();
-    var page = new Border
+    var header = new Border
     {
       Background = new SolidColorBrush(Color.FromRgb(37, 45, 49)),
       BorderBrush = new SolidColorBrush(Color.FromRgb(172, 126, 72)),
       BorderThickness = new Thickness(0, 0, 0, 3),
       Padding = new Thickness(26, 16, 26, 14)
     };
-    var copy = new StackPanel();
-    DockPanel.SetDock(page, Dock.Top);
-    copy.Children.Add(new TextBlock
+    var headerText = new StackPanel();
+    DockPanel.SetDock(header, Dock.Top);
+    headerText.Children.Add(new TextBlock
     {
       Text = StringTable.GetString233(),
       FontSize = 23,
       FontWeight = FontWeights.SemiBold,
       Foreground = Brushes.White
     });
-    copy.Children.Add(new TextBlock
+    headerText.Children.Add(new TextBlock
     {
       Text = StringTable.GetString236(),
       Foreground = new SolidColorBrush(Color.FromRgb(213, 216, 218)),
       Margin = new Thickness(0, 4, 0, 0)
     });
-    page.Child = copy;
-    root.Children.Add(page);
+    header.Child = headerText;
+    root.Children.Add(header);
 
     // The footer is docked before the content grid is added, so the content, as the DockPanel's
     // last child, fills the remaining space.
@@ -739,7 +739,7 @@ public sealed class BuilderWindow : Window
 
   private FrameworkElement PreviewPanel()
   {
-    var footer = new Border
+    var panel = new Border
     {
       Margin = new Thickness(0, 5, 24, 8),
       Background = new SolidColorBrush(Color.FromRgb(247, 250, 252)),
@@ -748,22 +748,22 @@ public sealed class BuilderWindow : Window
       CornerRadius = new CornerRadius(5)
     };
     var dock = new DockPanel();
-    var footerTitle = new TextBlock
+    var title = new TextBlock
     {
       Text = StringTable.GetString310(),
       FontWeight = FontWeights.SemiBold,
       Foreground = new SolidColorBrush(Color.FromRgb(17, 48, 82)),
       Margin = new Thickness(12, 10, 12, 4)
     };
-    DockPanel.SetDock(footerTitle, Dock.Top);
-    dock.Children.Add(footerTitle);
+    DockPanel.SetDock(title, Dock.Top);
+    dock.Children.Add(title);
     _previewCanvas.Margin = new Thickness(8);
     // Both the first load and every resize route through the same coalescing request.
     _previewCanvas.Loaded += (_, _) => RequestPreviewRender();
     _previewCanvas.SizeChanged += (_, _) => RequestPreviewRender();
     dock.Children.Add(_previewCanvas);
-    footer.Child = dock;
-    return footer;
+    panel.Child = dock;
+    return panel;
   }
 
   private void RequestPreviewRender()

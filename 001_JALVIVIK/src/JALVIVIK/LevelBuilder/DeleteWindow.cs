@@ -59,7 +59,7 @@ namespace JALVIVIK.LevelBuilder
 
         private UIElement Build()
         {
-            var grid = new DockPanel { Margin = new Thickness(22) };
+            var root = new DockPanel { Margin = new Thickness(22) };
 
             var header = new StackPanel();
             DockPanel.SetDock(header, Dock.Top);
@@ -77,7 +77,7 @@ namespace JALVIVIK.LevelBuilder
                 Foreground = Brushes.DimGray,
                 Margin = new Thickness(0, 4, 0, 14)
             });
-            grid.Children.Add(header);
+            root.Children.Add(header);
 
             var footer = new StackPanel { Margin = new Thickness(0, 14, 0, 0) };
             DockPanel.SetDock(footer, Dock.Bottom);
@@ -95,7 +95,7 @@ namespace JALVIVIK.LevelBuilder
             buttons.Children.Add(cancel);
             buttons.Children.Add(delete);
             footer.Children.Add(buttons);
-            grid.Children.Add(footer);
+            root.Children.Add(footer);
 
             var list = new StackPanel();
             // Views are grouped by discipline, then sorted by name within each group.
@@ -109,8 +109,8 @@ namespace JALVIVIK.LevelBuilder
             // checkbox is left to use.
             if (rows.Count == 0)
                 list.Children.Add(new TextBlock { Text = StringTable.GetString577(), Foreground = Brushes.DimGray });
-            grid.Children.Add(new ScrollViewer { Content = list, VerticalScrollBarVisibility = ScrollBarVisibility.Auto });
-            return grid;
+            root.Children.Add(new ScrollViewer { Content = list, VerticalScrollBarVisibility = ScrollBarVisibility.Auto });
+            return root;
         }
         private void Delete(object sender, RoutedEventArgs e)
         {
