@@ -87,9 +87,9 @@ namespace LevelSync
         /// Returns the number of levels and the number of plan views that currently hold a
         /// non-blank stored name.
         /// </summary>
-        public static (int Levels, int Views) CountStoredNames(Autodesk.Revit.DB.Document d)
+        public static (int Levels, int Views) CountStoredNames(Autodesk.Revit.DB.Document document)
         {
-            return (CountElements(d, typeof(Autodesk.Revit.DB.Level), levelNameSchemaId, StringTable.GetString657()), CountElements(d, typeof(Autodesk.Revit.DB.ViewPlan), viewNameSchemaId, StringTable.GetString658()));
+            return (CountElements(document, typeof(Autodesk.Revit.DB.Level), levelNameSchemaId, StringTable.GetString657()), CountElements(document, typeof(Autodesk.Revit.DB.ViewPlan), viewNameSchemaId, StringTable.GetString658()));
         }
 
         private static int CountElements(Autodesk.Revit.DB.Document document, Type elementType, Guid id, string fieldName)
@@ -109,15 +109,15 @@ namespace LevelSync
         /// Renames levels first, then plan views. It returns the levels renamed, the views renamed,
         /// and the elements whose rename or clear threw.
         /// </summary>
-        public static (int Changed, int Views, int Failed) RestoreNames(Autodesk.Revit.DB.Document d)
+        public static (int Levels, int Views, int Failed) RestoreNames(Autodesk.Revit.DB.Document document)
         {
-            int changed = 0;
+            int levels = 0;
             int views = 0;
             int failed = 0;
             Autodesk.Revit.DB.ExtensibleStorage.Schema schema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(levelNameSchemaId);
             if (schema != null)
             {
-                foreach (Autodesk.Revit.DB.Level level in new FilteredElementCollector(d).OfClass(typeof(Autodesk.Revit.DB.Level)).Cast<Autodesk.Revit.DB.Level>())
+                foreach (Autodesk.Revit.DB.Level level in new FilteredElementCollector(document).OfClass(typeof(Autodesk.Revit.DB.Level)).Cast<Autodesk.Revit.DB.Level>())
                 {
                     string storedName = ReadStoredName(level, schema, StringTable.GetString657());
                     if (string.IsNullOrWhiteSpace(storedName))
@@ -132,7 +132,7 @@ namespace LevelSync
                         // throws, the element is renamed yet still counted as failed.
                         level.Name = storedName;
                         ClearStoredName(level, schema, StringTable.GetString657());
-                        changed++;
+                        levels++;
                     }
                     catch
                     {
@@ -144,7 +144,7 @@ namespace LevelSync
             Autodesk.Revit.DB.ExtensibleStorage.Schema viewSchema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(viewNameSchemaId);
             if (viewSchema != null)
             {
-                foreach (Autodesk.Revit.DB.ViewPlan view in new FilteredElementCollector(d).OfClass(typeof(Autodesk.Revit.DB.ViewPlan)).Cast<Autodesk.Revit.DB.ViewPlan>())
+                foreach (Autodesk.Revit.DB.ViewPlan view in new FilteredElementCollector(document).OfClass(typeof(Autodesk.Revit.DB.ViewPlan)).Cast<Autodesk.Revit.DB.ViewPlan>())
                 {
                     string storedName = ReadStoredName(view, viewSchema, StringTable.GetString658());
                     if (string.IsNullOrWhiteSpace(storedName))
@@ -173,7 +173,7 @@ namespace LevelSync
                 }
             }
 
-            return (changed, views, failed);
+            return (levels, views, failed);
         }
 
         /// <summary>

@@ -38,10 +38,10 @@ namespace JALVIVIK.LevelBuilder
         /// </summary>
         public DeletionPlan Plan { get; private set; }
 
-        public DeleteWindow(Document d, Level l)
+        public DeleteWindow(Document document, Level level)
         {
-            document = d;
-            level = l;
+            this.document = document;
+            this.level = level;
             Title = StringTable.GetString570();
             // Each size is capped by a share of the work area; on a 600-pixel-wide work area the
             // width becomes 540, the minimum 420 and the maximum 570, so the window still fits.

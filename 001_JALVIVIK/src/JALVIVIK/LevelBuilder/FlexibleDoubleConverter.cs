@@ -16,7 +16,7 @@ namespace JALVIVIK.LevelBuilder
 
         public FlexibleDoubleConverter(Document doc) { document = doc; }
 
-        public object Convert(object value, Type t, object p, CultureInfo c)
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // A null or non-double source value shows as zero.
             double elevation = value is double number ? number : 0.0;
@@ -24,7 +24,7 @@ namespace JALVIVIK.LevelBuilder
                 UnitUtils.ConvertToInternalUnits(elevation, UnitTypeId.Meters), document, 3);
         }
 
-        public object ConvertBack(object value, Type t, object p, CultureInfo c)
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // Text that cannot be parsed returns Binding.DoNothing, so the bound meters value
             // stays as it was.

@@ -84,5 +84,5 @@ public sealed class LevelDefinition : INotifyPropertyChanged
     public string State => IsExisting ? "EXISTING" : "NEW";
 
     public event PropertyChangedEventHandler? PropertyChanged;
-    private void OnChanged([CallerMemberName] string? n = null) => PropertyChanged?.Invoke(this, new(n));
+    private void OnChanged([CallerMemberName] string? propertyName = null) => PropertyChanged?.Invoke(this, new(propertyName));
 }
