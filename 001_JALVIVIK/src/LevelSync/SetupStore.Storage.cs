@@ -12,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Windows.Controls;
 using App.Text;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
@@ -102,12 +101,12 @@ namespace LevelSync
             // Starts from DefaultPrefix for all eight disciplines, so every key exists before
             // stored values are read over it.
             Dictionary<string, string> settings = disciplines.ToDictionary((string key) => key, DefaultPrefix);
-            Autodesk.Revit.DB.ExtensibleStorage.Schema schema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(settingsSchemaId);
+            Schema schema = Schema.Lookup(settingsSchemaId);
             // When the current schema is registered, it alone decides. An invalid entity then
             // returns the defaults without falling back to the legacy schema.
             if (schema != null)
             {
-                Autodesk.Revit.DB.ExtensibleStorage.Entity entity = document.ProjectInformation.GetEntity(schema);
+                Entity entity = document.ProjectInformation.GetEntity(schema);
                 if (entity.IsValid())
                 {
                     foreach (string key in disciplines)
@@ -122,13 +121,13 @@ namespace LevelSync
 
             // The legacy schema is consulted only when the current one is not registered in this
             // session.
-            Autodesk.Revit.DB.ExtensibleStorage.Schema legacySchema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(legacySchemaId);
+            Schema legacySchema = Schema.Lookup(legacySchemaId);
             if (legacySchema == null)
             {
                 return settings;
             }
 
-            Autodesk.Revit.DB.ExtensibleStorage.Entity legacyEntity = document.ProjectInformation.GetEntity(legacySchema);
+            Entity legacyEntity = document.ProjectInformation.GetEntity(legacySchema);
             if (!legacyEntity.IsValid())
             {
                 return settings;
@@ -170,10 +169,10 @@ namespace LevelSync
         /// </summary>
         public static void SaveSettings(Document document, IReadOnlyDictionary<string, string> settings)
         {
-            Autodesk.Revit.DB.ExtensibleStorage.Schema schema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(settingsSchemaId);
+            Schema schema = Schema.Lookup(settingsSchemaId);
             if (schema == null)
             {
-                Autodesk.Revit.DB.ExtensibleStorage.SchemaBuilder schemaBuilder = new Autodesk.Revit.DB.ExtensibleStorage.SchemaBuilder(settingsSchemaId);
+                SchemaBuilder schemaBuilder = new SchemaBuilder(settingsSchemaId);
                 schemaBuilder.SetSchemaName(StringTable.GetString624());
                 schemaBuilder.SetReadAccessLevel(AccessLevel.Public);
                 schemaBuilder.SetWriteAccessLevel(AccessLevel.Public);
@@ -189,8 +188,8 @@ namespace LevelSync
 
             // The current entity is read first because the new entity replaces it whole; without
             // this read, the stored separator and flag would be lost.
-            Autodesk.Revit.DB.ExtensibleStorage.Entity existing = document.ProjectInformation.GetEntity(schema);
-            Autodesk.Revit.DB.ExtensibleStorage.Entity entity = new Autodesk.Revit.DB.ExtensibleStorage.Entity(schema);
+            Entity existing = document.ProjectInformation.GetEntity(schema);
+            Entity entity = new Entity(schema);
             foreach (string key in disciplines)
             {
                 string value;
@@ -214,13 +213,13 @@ namespace LevelSync
         public static Dictionary<string, JALVIVIK.LevelBuilder.SavedSetup> LoadSavedSetups(Document document)
         {
             Dictionary<string, JALVIVIK.LevelBuilder.SavedSetup> dictionary = new Dictionary<string, JALVIVIK.LevelBuilder.SavedSetup>();
-            Autodesk.Revit.DB.ExtensibleStorage.Schema schema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(setupsSchemaId);
+            Schema schema = Schema.Lookup(setupsSchemaId);
             if (schema == null)
             {
                 return dictionary;
             }
 
-            Autodesk.Revit.DB.ExtensibleStorage.Entity entity = document.ProjectInformation.GetEntity(schema);
+            Entity entity = document.ProjectInformation.GetEntity(schema);
             if (!entity.IsValid())
             {
                 return dictionary;
@@ -240,10 +239,10 @@ namespace LevelSync
         /// </summary>
         public static void SaveDisciplineSetups(Document document, IReadOnlyDictionary<string, JALVIVIK.LevelBuilder.DisciplineSetup> setups)
         {
-            global::Autodesk.Revit.DB.ExtensibleStorage.Schema schema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(setupsSchemaId);
+            Schema schema = Schema.Lookup(setupsSchemaId);
             if (schema == null)
             {
-                Autodesk.Revit.DB.ExtensibleStorage.SchemaBuilder schemaBuilder = new Autodesk.Revit.DB.ExtensibleStorage.SchemaBuilder(setupsSchemaId);
+                SchemaBuilder schemaBuilder = new SchemaBuilder(setupsSchemaId);
                 schemaBuilder.SetSchemaName(StringTable.GetString631());
                 schemaBuilder.SetReadAccessLevel(AccessLevel.Public);
                 schemaBuilder.SetWriteAccessLevel(AccessLevel.Public);
@@ -257,7 +256,7 @@ namespace LevelSync
                 schema = schemaBuilder.Finish();
             }
 
-            Autodesk.Revit.DB.ExtensibleStorage.Entity entity = new Autodesk.Revit.DB.ExtensibleStorage.Entity(schema);
+            Entity entity = new Entity(schema);
             foreach (string discipline in disciplines)
             {
                 setups.TryGetValue(discipline, out var value);
@@ -265,7 +264,7 @@ namespace LevelSync
                 // element no longer exists, stores StringTable.GetString0().
                 entity.Set(schema.GetField(discipline + StringTable.GetString628()), (value != null) ? (document.GetElement(value.ViewTypeId)?.Name ?? StringTable.GetString0()) : StringTable.GetString0());
                 // An invalid template id is treated as no template and is never looked up.
-                entity.Set(schema.GetField(discipline + StringTable.GetString629()), (value != null && value.TemplateId != global::Autodesk.Revit.DB.ElementId.InvalidElementId) ? (document.GetElement(value.TemplateId)?.Name ?? StringTable.GetString0()) : StringTable.GetString0());
+                entity.Set(schema.GetField(discipline + StringTable.GetString629()), (value != null && value.TemplateId != ElementId.InvalidElementId) ? (document.GetElement(value.TemplateId)?.Name ?? StringTable.GetString0()) : StringTable.GetString0());
                 entity.Set(schema.GetField(discipline + StringTable.GetString630()), value?.SubDiscipline ?? StringTable.GetString0());
             }
 
@@ -282,10 +281,10 @@ namespace LevelSync
         {
             string prefix = DefaultPrefix(discipline);
             string separator = StringTable.GetString627();
-            Autodesk.Revit.DB.ExtensibleStorage.Schema schema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(settingsSchemaId);
+            Schema schema = Schema.Lookup(settingsSchemaId);
             if (schema != null)
             {
-                Autodesk.Revit.DB.ExtensibleStorage.Entity entity = document.ProjectInformation.GetEntity(schema);
+                Entity entity = document.ProjectInformation.GetEntity(schema);
                 if (entity.IsValid())
                 {
                     prefix = ReadField(entity, schema, discipline, prefix);
@@ -315,15 +314,15 @@ namespace LevelSync
         /// the elevation schema is not registered, the project information has no entity for it, or
         /// the enable field StringTable.GetString632() is false or unreadable.
         /// </summary>
-        public static string DescribeLevelElevation(Document document, global::Autodesk.Revit.DB.Level level)
+        public static string DescribeLevelElevation(Document document, Level level)
         {
-            Autodesk.Revit.DB.ExtensibleStorage.Schema schema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(elevationSchemaId);
+            Schema schema = Schema.Lookup(elevationSchemaId);
             if (schema == null)
             {
                 return StringTable.GetString0();
             }
 
-            global::Autodesk.Revit.DB.ExtensibleStorage.Entity entity = document.ProjectInformation.GetEntity(schema);
+            Entity entity = document.ProjectInformation.GetEntity(schema);
             if (!entity.IsValid() || !ReadField(entity, schema, StringTable.GetString632(), false))
             {
                 return StringTable.GetString0();
@@ -393,10 +392,10 @@ namespace LevelSync
         /// </summary>
         public static void StoreViewKey(View view, string key)
         {
-            Autodesk.Revit.DB.ExtensibleStorage.Schema schema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(viewKeySchemaId);
+            Schema schema = Schema.Lookup(viewKeySchemaId);
             if (schema == null)
             {
-                Autodesk.Revit.DB.ExtensibleStorage.SchemaBuilder schemaBuilder = new Autodesk.Revit.DB.ExtensibleStorage.SchemaBuilder(viewKeySchemaId);
+                SchemaBuilder schemaBuilder = new SchemaBuilder(viewKeySchemaId);
                 schemaBuilder.SetSchemaName(StringTable.GetString643());
                 schemaBuilder.SetReadAccessLevel(AccessLevel.Public);
                 schemaBuilder.SetWriteAccessLevel(AccessLevel.Public);
@@ -404,7 +403,7 @@ namespace LevelSync
                 schema = schemaBuilder.Finish();
             }
 
-            Autodesk.Revit.DB.ExtensibleStorage.Entity entity = new Autodesk.Revit.DB.ExtensibleStorage.Entity(schema);
+            Entity entity = new Entity(schema);
             entity.Set(schema.GetField(StringTable.GetString644()), key);
             view.SetEntity(entity);
         }
@@ -414,7 +413,7 @@ namespace LevelSync
         /// the schema or a type other than the stored one. This is what lets the loaders keep their
         /// defaults.
         /// </summary>
-        private static T ReadField<T>(Autodesk.Revit.DB.ExtensibleStorage.Entity entity, Autodesk.Revit.DB.ExtensibleStorage.Schema schema, string fieldName, T fallback)
+        private static T ReadField<T>(Entity entity, Schema schema, string fieldName, T fallback)
         {
             try
             {

@@ -7,8 +7,6 @@
  */
 using System;
 using System.Linq;
-using System.Windows.Controls;
-using System.Windows.Media.Media3D;
 using App.Text;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
@@ -24,9 +22,9 @@ namespace LevelSync
         /// entity, the value is blank or any read throws. Callers therefore never receive a blank
         /// string.
         /// </summary>
-        public static string ReadViewName(Autodesk.Revit.DB.View view)
+        public static string ReadViewName(View view)
         {
-            global::Autodesk.Revit.DB.ExtensibleStorage.Schema schema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(schemaId);
+            Schema schema = Schema.Lookup(schemaId);
             if (schema == null)
             {
                 return null;
@@ -34,7 +32,7 @@ namespace LevelSync
 
             try
             {
-                global::Autodesk.Revit.DB.ExtensibleStorage.Entity entity = view.GetEntity(schema);
+                Entity entity = view.GetEntity(schema);
                 if (!entity.IsValid())
                 {
                     return null;
@@ -53,9 +51,9 @@ namespace LevelSync
         /// Registers the schema on first use with a single string field, then replaces whatever
         /// entity the view held for it.
         /// </summary>
-        public static void StoreViewName(Autodesk.Revit.DB.View view, string name)
+        public static void StoreViewName(View view, string name)
         {
-            Autodesk.Revit.DB.ExtensibleStorage.Schema schema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(schemaId);
+            Schema schema = Schema.Lookup(schemaId);
             if (schema == null)
             {
                 SchemaBuilder schemaBuilder = new SchemaBuilder(schemaId);
@@ -66,7 +64,7 @@ namespace LevelSync
                 schema = schemaBuilder.Finish();
             }
 
-            Autodesk.Revit.DB.ExtensibleStorage.Entity entity = new Autodesk.Revit.DB.ExtensibleStorage.Entity(schema);
+            Entity entity = new Entity(schema);
             entity.Set(schema.GetField(StringTable.GetString654()), name);
             view.SetEntity(entity);
         }
@@ -87,14 +85,14 @@ namespace LevelSync
         /// Returns the number of levels and the number of plan views that currently hold a
         /// non-blank stored name.
         /// </summary>
-        public static (int Levels, int Views) CountStoredNames(Autodesk.Revit.DB.Document document)
+        public static (int Levels, int Views) CountStoredNames(Document document)
         {
-            return (CountElements(document, typeof(Autodesk.Revit.DB.Level), levelNameSchemaId, StringTable.GetString657()), CountElements(document, typeof(Autodesk.Revit.DB.ViewPlan), viewNameSchemaId, StringTable.GetString658()));
+            return (CountElements(document, typeof(Level), levelNameSchemaId, StringTable.GetString657()), CountElements(document, typeof(ViewPlan), viewNameSchemaId, StringTable.GetString658()));
         }
 
-        private static int CountElements(Autodesk.Revit.DB.Document document, Type elementType, Guid id, string fieldName)
+        private static int CountElements(Document document, Type elementType, Guid id, string fieldName)
         {
-            Autodesk.Revit.DB.ExtensibleStorage.Schema schema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(id);
+            Schema schema = Schema.Lookup(id);
             // A schema that is not registered in this session cannot be held by any element, so
             // the count is zero without scanning.
             if (schema == null)
@@ -102,22 +100,22 @@ namespace LevelSync
                 return 0;
             }
 
-            return new FilteredElementCollector(document).OfClass(elementType).Count((Autodesk.Revit.DB.Element element) => !string.IsNullOrWhiteSpace(ReadStoredName(element, schema, fieldName)));
+            return new FilteredElementCollector(document).OfClass(elementType).Count((Element element) => !string.IsNullOrWhiteSpace(ReadStoredName(element, schema, fieldName)));
         }
 
         /// <summary>
         /// Renames levels first, then plan views. It returns the levels renamed, the views renamed,
         /// and the elements whose rename or clear threw.
         /// </summary>
-        public static (int Levels, int Views, int Failed) RestoreNames(Autodesk.Revit.DB.Document document)
+        public static (int Levels, int Views, int Failed) RestoreNames(Document document)
         {
             int levels = 0;
             int views = 0;
             int failed = 0;
-            Autodesk.Revit.DB.ExtensibleStorage.Schema schema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(levelNameSchemaId);
+            Schema schema = Schema.Lookup(levelNameSchemaId);
             if (schema != null)
             {
-                foreach (Autodesk.Revit.DB.Level level in new FilteredElementCollector(document).OfClass(typeof(Autodesk.Revit.DB.Level)).Cast<Autodesk.Revit.DB.Level>())
+                foreach (Level level in new FilteredElementCollector(document).OfClass(typeof(Level)).Cast<Level>())
                 {
                     string storedName = ReadStoredName(level, schema, StringTable.GetString657());
                     if (string.IsNullOrWhiteSpace(storedName))
@@ -141,10 +139,10 @@ namespace LevelSync
                 }
             }
 
-            Autodesk.Revit.DB.ExtensibleStorage.Schema viewSchema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(viewNameSchemaId);
+            Schema viewSchema = Schema.Lookup(viewNameSchemaId);
             if (viewSchema != null)
             {
-                foreach (Autodesk.Revit.DB.ViewPlan view in new FilteredElementCollector(document).OfClass(typeof(Autodesk.Revit.DB.ViewPlan)).Cast<Autodesk.Revit.DB.ViewPlan>())
+                foreach (ViewPlan view in new FilteredElementCollector(document).OfClass(typeof(ViewPlan)).Cast<ViewPlan>())
                 {
                     string storedName = ReadStoredName(view, viewSchema, StringTable.GetString658());
                     if (string.IsNullOrWhiteSpace(storedName))
@@ -158,7 +156,7 @@ namespace LevelSync
                         ClearStoredName(view, viewSchema, StringTable.GetString658());
                         // Restoring a view's name also clears the key that SetupStore.StoreViewKey
                         // wrote, when that schema is registered.
-                        Autodesk.Revit.DB.ExtensibleStorage.Schema keySchema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(viewKeySchemaId);
+                        Schema keySchema = Schema.Lookup(viewKeySchemaId);
                         if (keySchema != null)
                         {
                             ClearStoredName(view, keySchema, StringTable.GetString644());
@@ -180,11 +178,11 @@ namespace LevelSync
         /// Returns null for an element without an entity under schema, or when the read throws;
         /// CountElements and RestoreNames both treat that as nothing stored.
         /// </summary>
-        private static string ReadStoredName(Autodesk.Revit.DB.Element element, Autodesk.Revit.DB.ExtensibleStorage.Schema schema, string fieldName)
+        private static string ReadStoredName(Element element, Schema schema, string fieldName)
         {
             try
             {
-                Autodesk.Revit.DB.ExtensibleStorage.Entity entity = element.GetEntity(schema);
+                Entity entity = element.GetEntity(schema);
                 return entity.IsValid() ? entity.Get<string>(schema.GetField(fieldName)) : null;
             }
             catch
@@ -197,9 +195,9 @@ namespace LevelSync
         /// Overwrites rather than deletes: a fresh entity holding StringTable.GetString0() replaces
         /// the element's entity for this schema, which drops every other field in it.
         /// </summary>
-        private static void ClearStoredName(Autodesk.Revit.DB.Element element, Autodesk.Revit.DB.ExtensibleStorage.Schema schema, string fieldName)
+        private static void ClearStoredName(Element element, Schema schema, string fieldName)
         {
-            Autodesk.Revit.DB.ExtensibleStorage.Entity entity = new Autodesk.Revit.DB.ExtensibleStorage.Entity(schema);
+            Entity entity = new Entity(schema);
             entity.Set(schema.GetField(fieldName), StringTable.GetString0());
             element.SetEntity(entity);
         }

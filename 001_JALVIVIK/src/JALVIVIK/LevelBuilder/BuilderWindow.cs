@@ -851,7 +851,7 @@ public sealed class BuilderWindow : Window
       _previewCanvas.Children.Add(new Line { X1 = left - 3, Y1 = y, X2 = right + 3, Y2 = y, Stroke = new SolidColorBrush(Color.FromArgb(155, 17, 48, 82)), StrokeThickness = 1, StrokeDashArray = new DoubleCollection { 5, 3 } });
       var label = new TextBlock
       {
-        Text = row.Name + StringTable.GetString507() + UnitFormatter.FormatLength(Autodesk.Revit.DB.UnitUtils.ConvertToInternalUnits(row.ElevationMeters, UnitTypeId.Meters), _document, 3),
+        Text = row.Name + StringTable.GetString507() + UnitFormatter.FormatLength(UnitUtils.ConvertToInternalUnits(row.ElevationMeters, UnitTypeId.Meters), _document, 3),
         FontSize = 10,
         Background = new SolidColorBrush(Color.FromArgb(210, 247, 250, 252)),
         MaxWidth = width - 36,
@@ -907,7 +907,7 @@ public sealed class BuilderWindow : Window
       for (int i = 0; i < ordered.Count; i++)
       {
         double? story = i == ordered.Count - 1 ? null : ordered[i].ElevationMeters - ordered[i + 1].ElevationMeters;
-        ordered[i].StoryHeightText = i == ordered.Count - 1 ? StringTable.GetString508() : UnitFormatter.FormatLength(Autodesk.Revit.DB.UnitUtils.ConvertToInternalUnits(story!.Value, UnitTypeId.Meters), _document, 3);
+        ordered[i].StoryHeightText = i == ordered.Count - 1 ? StringTable.GetString508() : UnitFormatter.FormatLength(UnitUtils.ConvertToInternalUnits(story!.Value, UnitTypeId.Meters), _document, 3);
       }
     }
     finally
