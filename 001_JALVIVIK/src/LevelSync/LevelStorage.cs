@@ -28,7 +28,7 @@ internal static class LevelStorage
             select doc.GetElement(d.ExistingLevelId) as Level)
             where x != null
             select x).ToList();
-        HashSet<ElementId> keptLevelIds = levels.Select((Level h) => h.Id).ToHashSet();
+        HashSet<ElementId> keptLevelIds = levels.Select((Level level) => level.Id).ToHashSet();
         // Only non-template plans whose generating level is one of the kept levels are recorded.
         List<ViewPlan> plans = (from ViewPlan x in new FilteredElementCollector(doc).OfClass(typeof(ViewPlan))
             where !x.IsTemplate && x.GenLevel != null && keptLevelIds.Contains(x.GenLevel.Id)
@@ -37,8 +37,8 @@ internal static class LevelStorage
         Entity entity = new Entity(schema);
         // If two definitions point at the same level, its UniqueId appears twice and ToDictionary
         // throws before anything is stored.
-        entity.Set<IDictionary<string, string>>(schema.GetField(StringTable.GetString661()), levels.ToDictionary((Level h) => h.UniqueId, (Level h) => h.Name));
-        entity.Set<IDictionary<string, string>>(schema.GetField(StringTable.GetString662()), plans.ToDictionary((ViewPlan h) => h.UniqueId, (ViewPlan h) => h.Name));
+        entity.Set<IDictionary<string, string>>(schema.GetField(StringTable.GetString661()), levels.ToDictionary((Level level) => level.UniqueId, (Level level) => level.Name));
+        entity.Set<IDictionary<string, string>>(schema.GetField(StringTable.GetString662()), plans.ToDictionary((ViewPlan plan) => plan.UniqueId, (ViewPlan plan) => plan.Name));
         doc.ProjectInformation.SetEntity(entity);
     }
 
@@ -59,10 +59,10 @@ internal static class LevelStorage
         int failed = 0;
         // Entries whose UniqueId no longer resolves are dropped here and are not counted as
         // failures.
-        List<(Level, string)> levelEntries = (from x in maps.Levels.Select((KeyValuePair<string, string> h) => (doc.GetElement(h.Key) as Level, h.Value))
+        List<(Level, string)> levelEntries = (from x in maps.Levels.Select((KeyValuePair<string, string> entry) => (doc.GetElement(entry.Key) as Level, entry.Value))
             where x.Item1 != null
             select x).ToList();
-        List<(ViewPlan, string)> viewEntries = (from x in maps.Views.Select((KeyValuePair<string, string> h) => (doc.GetElement(h.Key) as ViewPlan, h.Value))
+        List<(ViewPlan, string)> viewEntries = (from x in maps.Views.Select((KeyValuePair<string, string> entry) => (doc.GetElement(entry.Key) as ViewPlan, entry.Value))
             where x.Item1 != null
             select x).ToList();
         // All levels first get unique temporary names, so a restored name still held by another

@@ -212,25 +212,25 @@ namespace LevelSync
         /// </summary>
         public static Dictionary<string, JALVIVIK.LevelBuilder.SavedSetup> LoadSavedSetups(Document document)
         {
-            Dictionary<string, JALVIVIK.LevelBuilder.SavedSetup> dictionary = new Dictionary<string, JALVIVIK.LevelBuilder.SavedSetup>();
+            Dictionary<string, JALVIVIK.LevelBuilder.SavedSetup> setups = new Dictionary<string, JALVIVIK.LevelBuilder.SavedSetup>();
             Schema schema = Schema.Lookup(setupsSchemaId);
             if (schema == null)
             {
-                return dictionary;
+                return setups;
             }
 
             Entity entity = document.ProjectInformation.GetEntity(schema);
             if (!entity.IsValid())
             {
-                return dictionary;
+                return setups;
             }
 
             foreach (string key in disciplines)
             {
-                dictionary[key] = new JALVIVIK.LevelBuilder.SavedSetup(ReadField(entity, schema, key + StringTable.GetString628(), StringTable.GetString0()), ReadField(entity, schema, key + StringTable.GetString629(), StringTable.GetString0()), ReadField(entity, schema, key + StringTable.GetString630(), StringTable.GetString0()));
+                setups[key] = new JALVIVIK.LevelBuilder.SavedSetup(ReadField(entity, schema, key + StringTable.GetString628(), StringTable.GetString0()), ReadField(entity, schema, key + StringTable.GetString629(), StringTable.GetString0()), ReadField(entity, schema, key + StringTable.GetString630(), StringTable.GetString0()));
             }
 
-            return dictionary;
+            return setups;
         }
 
         /// <summary>
@@ -361,11 +361,11 @@ namespace LevelSync
         /// </summary>
         public static string MakeUniqueViewName(Document document, View view, string name)
         {
-            HashSet<string> hashSet = new FilteredElementCollector(document).OfClass(typeof(View)).Cast<View>()
+            HashSet<string> takenNames = new FilteredElementCollector(document).OfClass(typeof(View)).Cast<View>()
                 .Where((View other) => other.Id != view.Id)
                 .Select((View other) => other.Name)
                 .ToHashSet(StringComparer.OrdinalIgnoreCase);
-            if (!hashSet.Contains(name))
+            if (!takenNames.Contains(name))
             {
                 return name;
             }
@@ -375,7 +375,7 @@ namespace LevelSync
             for (int k = 2; k < 1000; k++)
             {
                 string candidate = $"{name}{StringTable.GetString638()}{k}{StringTable.GetString641()}";
-                if (!hashSet.Contains(candidate))
+                if (!takenNames.Contains(candidate))
                 {
                     return candidate;
                 }
