@@ -431,23 +431,23 @@ public sealed class BuilderWindow : Window
       BorderBrush = new SolidColorBrush(Color.FromRgb(172, 126, 72)),
       Background = Brushes.White
     };
-    // Four columns by two rows hold exactly the eight group keys listed below.
-    var groupTab = new UniformGrid { Columns = 4, Rows = 2, Margin = new Thickness(12) };
-    string[] groupOptions =
+    // Four columns by two rows hold exactly the eight discipline keys listed below.
+    var prefixTab = new UniformGrid { Columns = 4, Rows = 2, Margin = new Thickness(12) };
+    string[] disciplineKeys =
     {
       StringTable.GetString203(), StringTable.GetString206(), StringTable.GetString209(), StringTable.GetString477(),
       StringTable.GetString216(), StringTable.GetString220(), StringTable.GetString223(), StringTable.GetString480()
     };
-    foreach (string option in groupOptions)
+    foreach (string key in disciplineKeys)
     {
       // Three keys get a different label. The others show the key itself.
-      string label = option == StringTable.GetString477()
+      string label = key == StringTable.GetString477()
         ? StringTable.GetString494()
-        : option == StringTable.GetString216()
+        : key == StringTable.GetString216()
           ? StringTable.GetString495()
-          : option == StringTable.GetString480()
+          : key == StringTable.GetString480()
             ? StringTable.GetString384()
-            : option;
+            : key;
       var card = new Border
       {
         Margin = new Thickness(5),
@@ -477,7 +477,7 @@ public sealed class BuilderWindow : Window
       cardContent.Children.Add(prefixPanel);
       // A prefix already in Prefixes wins. Otherwise SetupStore.DefaultPrefix supplies the default,
       // and that default is computed even when the entry exists.
-      string LookupPrefix() => Prefixes.GetValueOrDefault(option, SetupStore.DefaultPrefix(option));
+      string LookupPrefix() => Prefixes.GetValueOrDefault(key, SetupStore.DefaultPrefix(key));
 
       var prefixBox = new TextBox
       {
@@ -493,14 +493,14 @@ public sealed class BuilderWindow : Window
       };
       // Writes the trimmed text on every change. Clearing the box stores an empty string rather
       // than falling back to the default.
-      prefixBox.TextChanged += (_, _) => Prefixes[option] = prefixBox.Text.Trim();
+      prefixBox.TextChanged += (_, _) => Prefixes[key] = prefixBox.Text.Trim();
       Grid.SetColumn(prefixBox, 1);
       cardContent.Children.Add(prefixBox);
       card.Child = cardContent;
-      groupTab.Children.Add(card);
+      prefixTab.Children.Add(card);
     }
 
-    AddSidebarTab(tabs, StringTable.GetString498(), groupTab, StringTable.GetString499());
+    AddTab(tabs, StringTable.GetString498(), prefixTab, StringTable.GetString499());
 
     var setupTab = new UniformGrid { Columns = 4, Rows = 2, Margin = new Thickness(10) };
     // Each call yields new setup objects, and SetupCard registers each one in _setups as its card
@@ -509,7 +509,7 @@ public sealed class BuilderWindow : Window
     {
       setupTab.Children.Add(SetupCard(setup));
     }
-    AddSidebarTab(tabs, StringTable.GetString500(), new ScrollViewer { Content = setupTab, VerticalScrollBarVisibility = ScrollBarVisibility.Auto }, StringTable.GetString501());
+    AddTab(tabs, StringTable.GetString500(), new ScrollViewer { Content = setupTab, VerticalScrollBarVisibility = ScrollBarVisibility.Auto }, StringTable.GetString501());
     content.Children.Add(tabs);
 
     var finishBar = new StackPanel
@@ -1062,7 +1062,7 @@ public sealed class BuilderWindow : Window
     };
   }
 
-  private void AddSidebarTab(TabControl container, string label, object content, string toolTip)
+  private void AddTab(TabControl container, string label, object content, string toolTip)
   {
     container.Items.Add(new TabItem
     {
